@@ -1,0 +1,48 @@
+using System;
+using System.Runtime.Serialization;
+
+using Macross.Json.Extensions;
+
+using Microsoft.AspNetCore.Mvc;
+
+using Dalrazo.CasosDeUso;
+using Dalrazo.Inyecciones;
+using Dalrazo.Planner.Api.CasosDeUso.Abstracciones;
+using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Actividades;
+using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Excepciones;
+using Dalrazo.Planner.Api.Excepciones;
+
+namespace Dalrazo.Planner.Api.Controladores.Actividades;
+
+/// <summary>
+/// Body of the "not found" reply when a resource card is requested. It uses the shared five-field
+/// problem-details shape, with Status carried as a string.
+/// </summary>
+[DataContract(Name = "ActividadesRecursosDameFichaNoEncontradoRespuesta")]
+public class ActividadesRecursosDameFichaNoEncontradoRespuesta
+{
+	public string Type { get; init; } = default!;
+	public string Title { get; init; } = default!;
+	public string Status { get; init; } = default!;
+	public string Detail { get; init; } = default!;
+	public string Instance { get; init; } = default!;
+
+	/// <summary>
+	/// Stores the arguments unchanged; no value is validated, trimmed or defaulted in this
+	/// constructor.
+	/// </summary>
+	public ActividadesRecursosDameFichaNoEncontradoRespuesta(
+		string p_type,
+		string p_title,
+		string p_status,
+		string p_detail,
+		string p_instance)
+	{
+		this.Type = p_type;
+		this.Title = p_title;
+		this.Status = p_status;
+		this.Detail = p_detail;
+		this.Instance = p_instance;
+	}
+
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Runtime.Serialization;
+
+using Macross.Json.Extensions;
+
+using Microsoft.AspNetCore.Mvc;
+
+using Dalrazo.CasosDeUso;
+using Dalrazo.Inyecciones;
+using Dalrazo.Planner.Api.CasosDeUso.Abstracciones;
+using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Actividades;
+using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Excepciones;
+using Dalrazo.Planner.Api.Excepciones;
+
+namespace Dalrazo.Planner.Api.Controladores.Actividades;
+
+/// <summary>
+/// Body of the "not found" reply for replanning an activity. It has the same five problem-details
+/// fields as the other error replies, with Status carried as text.
+/// </summary>
+[DataContract(Name = "ActividadesReplanificaNoEncontradoRespuesta")]
+public class ActividadesReplanificaNoEncontradoRespuesta
+{
+	public string Type { get; init; } = default!;
+	public string Title { get; init; } = default!;
+	public string Status { get; init; } = default!;
+	public string Detail { get; init; } = default!;
+	public string Instance { get; init; } = default!;
+
+	/// <summary>
+	/// Stores the arguments unchanged; nothing is checked, so callers supply all five values.
+	/// </summary>
+	public ActividadesReplanificaNoEncontradoRespuesta(
+		string p_type,
+		string p_title,
+		string p_status,
+		string p_detail,
+		string p_instance)
+	{
+		this.Type = p_type;
+		this.Title = p_title;
+		this.Status = p_status;
+		this.Detail = p_detail;
+		this.Instance = p_instance;
+	}
+
+}

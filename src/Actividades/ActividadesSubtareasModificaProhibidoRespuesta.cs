@@ -1,0 +1,33 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
+using System.Text.Json.Serialization;
+
+namespace Dalrazo.Planner.Api.Controladores.Actividades;
+
+/// <summary>
+/// Problem-details body for the modify endpoint when the change is forbidden. Status is a string
+/// here, not a number, so clients must read it as text.
+/// </summary>
+[DataContract(Name = "ActividadesSubtareasModificaProhibidoRespuesta")]
+public class ActividadesSubtareasModificaProhibidoRespuesta
+{
+	public string Type { get; init; }
+
+	public string Title { get; init; }
+
+	public string Status { get; init; }
+
+	public string Detail { get; init; }
+
+	public string Instance { get; init; }
+
+	public ActividadesSubtareasModificaProhibidoRespuesta(string p_type, string p_title, string p_status, string p_detail, string p_instance)
+	{
+		Type = p_type;
+		Title = p_title;
+		Status = p_status;
+		Detail = p_detail;
+		Instance = p_instance;
+	}
+}

@@ -1,0 +1,37 @@
+using System.Runtime.Serialization;
+
+namespace Dalrazo.Planner.Api.Controladores.Empresas;
+
+/// <summary>
+/// Problem body documented for a 403 from the PUT on a company.
+/// </summary>
+[DataContract(Name = nameof(EmpresasAsignaProhibidoRespuesta))]
+public class EmpresasAsignaProhibidoRespuesta
+{
+    public string Type { get; init; }
+
+    public string Title { get; init; }
+
+    public string Status { get; init; }
+
+    public string Detail { get; init; }
+
+    public string Instance { get; init; }
+
+    /// <summary>
+    /// Status is kept as text, so it is written exactly as the caller gives it.
+    /// </summary>
+    public EmpresasAsignaProhibidoRespuesta(
+        string p_type,
+        string p_title,
+        string p_status,
+        string p_detail,
+        string p_instance)
+    {
+        Type = p_type;
+        Title = p_title;
+        Status = p_status;
+        Detail = p_detail;
+        Instance = p_instance;
+    }
+}

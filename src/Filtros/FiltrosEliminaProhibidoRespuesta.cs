@@ -1,0 +1,28 @@
+using System.Runtime.Serialization;
+
+namespace Dalrazo.Planner.Api.Controladores.Filtros
+{
+    /// <summary>
+    /// Forbidden reply for deleting a filter. It uses the same five problem-details style fields as
+    /// the not-found replies, with Status held as a string.
+    /// </summary>
+    [DataContract(Name = "FiltrosEliminaProhibidoRespuesta")]
+    public class FiltrosEliminaProhibidoRespuesta(
+    string p_type,
+    string p_title,
+    string p_status,
+    string p_detail,
+    string p_instance
+          )
+    {
+        public string Type { get; init; } = p_type;
+
+        public string Title { get; init; } = p_title;
+
+        public string Status { get; init; } = p_status;
+
+        public string Detail { get; init; } = p_detail;
+
+        public string Instance { get; init; } = p_instance;
+    }
+}

@@ -1,0 +1,26 @@
+using System.Runtime.Serialization;
+
+namespace Dalrazo.Planner.Api.Controladores.Filtros;
+/// <summary>
+/// Not-found reply for changing a filter. It has the same problem-details style fields, and Status
+/// is a string.
+/// </summary>
+[DataContract(Name = "FiltrosModificaNoEncontradoRespuesta")]
+public class FiltrosModificaNoEncontradoRespuesta(
+    string p_type,
+    string p_title,
+    string p_status,
+    string p_detail,
+    string p_instance
+    )
+{
+    public string Type { get; init; } = p_type;
+
+    public string Title { get; init; } = p_title; 
+
+    public string Status { get; init; } = p_status; 
+
+    public string Detail { get; init; } = p_detail; 
+
+    public string Instance { get; init; } = p_instance; 
+}

@@ -1,0 +1,32 @@
+using System.Runtime.Serialization;
+
+namespace Dalrazo.Planner.Api.Controladores.Planificaciones
+{
+    /// <summary>
+    /// Error body returned when deleting the plan is forbidden, using the same problem-details
+    /// fields as the not-found reply.
+    /// </summary>
+    [DataContract(Name = "PlanificacionesEliminaProhibidoRespuesta")]
+    public class PlanificacionesEliminaProhibidoRespuesta
+    {
+        public string Type { get; init; }
+
+        public string Title { get; init; }
+
+        public string Status { get; init; }
+
+        public string Detail { get; init; }
+
+        public string Instance { get; init; }
+
+        public PlanificacionesEliminaProhibidoRespuesta(string p_type, string p_title, string p_status, string p_detail,
+            string p_instance)
+        {
+            Type = p_type;
+            Title = p_title;
+            Status = p_status;
+            Detail = p_detail;
+            Instance = p_instance;
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using System.Runtime.Serialization;
+
+namespace Dalrazo.Planner.Api.Controladores.Planificaciones
+{
+    /// <summary>
+    /// Error body returned when the requested filter record is not found, using the problem-details
+    /// fields type, title, status, detail and instance.
+    /// </summary>
+    [DataContract(Name = "PlanificacionesFiltrosDameFichaNoEncontradoRespuesta")]
+    public class PlanificacionesFiltrosDameFichaNoEncontradoRespuesta
+    {
+        public string Type { get; init; }
+
+        public string Title { get; init; }
+
+        public string Status { get; init; }
+
+        public string Detail { get; init; }
+
+        public string Instance { get; init; }
+
+        public PlanificacionesFiltrosDameFichaNoEncontradoRespuesta(string p_type, string p_title, string p_status,
+            string p_detail,
+            string p_instance)
+        {
+            Type = p_type;
+            Title = p_title;
+            Status = p_status;
+            Detail = p_detail;
+            Instance = p_instance;
+        }
+    }
+}

@@ -1,0 +1,170 @@
+namespace Dalrazo.Planner.Api.Controladores.Subtareas;
+
+using System;
+using System.Collections.Generic;
+using Microsoft.AspNetCore.Authorization;
+using System.Runtime.Serialization;
+using Microsoft.AspNetCore.Mvc;
+using System.ComponentModel.DataAnnotations;
+using Dalrazo.CasosDeUso.Excepciones;
+using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Subtareas;
+using Dalrazo.Planner.Api.Controladores.Respuestas;  
+using System.Text.Json.Serialization;
+
+/// <summary>
+/// Respuesta Ok.
+/// </summary>
+[DataContract(Name = "SubtareasAsignaOkSubtarea")]
+public class SubtareasAsignaOkSubtarea
+{
+    /// <summary>
+    /// Obtiene el cod del recurso.
+    /// </summary>
+    [Required]
+    public string Cod { get; init; }
+
+    /// <summary>
+    /// Obtiene el configuracion_cod del recurso.
+    /// </summary>
+    [Required]
+    public string Configuracion_cod { get; init; }
+
+    /// <summary>
+    /// Obtiene el nombre del recurso.
+    /// </summary>
+    [Required]
+    [MaxLength(40)]
+    public string Nombre { get; init; }
+
+    /// <summary>
+    /// Obtiene el ajustable del recurso.
+    /// </summary>
+    [Required]
+    public bool Ajustable { get; init; }
+
+    /// <summary>
+    /// Tipo de respuesta.
+    /// </summary>
+    [JsonConverter(typeof(JsonStringEnumMemberConverter))]
+    [DataContract(Name = "SubtareasAsignaOkSubtareaSubtareasAsignaOkSubtareaTipo")]
+    public enum SubtareasAsignaOkSubtareaTipo
+    {
+        /// <summary>
+        /// Unica.
+        /// </summary>
+        [EnumMember(Value = "Unica")]
+        Unica,
+
+        /// <summary>
+        /// Inicial.
+        /// </summary>
+        [EnumMember(Value = "Inicial")]
+        Inicial,
+
+        /// <summary>
+        /// Diaria.
+        /// </summary>
+        [EnumMember(Value = "Diaria")]
+        Diaria,    
+    }
+
+    /// <summary>
+    /// Maps the use-case kinds of an assigned subtask onto the outward kinds. Each kind maps by
+    /// name, so a kind added on one side needs a case added here too.
+    /// </summary>
+    public static class SubtareasAsignaOkSubtareaTipoExtensiones
+    {
+        /// <summary>
+        /// Any value outside the three named cases, such as an integer cast into the enum, ends in
+        /// ParametrosIncorrectosException rather than an unnamed outward value.
+        /// </summary>
+        public static SubtareasAsignaOkSubtareaTipo AModeloDeRespuesta( ISubtareasAsigna.Subtarea.SubtareaTipo p_valor)
+        {
+            switch (p_valor)
+            {
+                case ISubtareasAsigna.Subtarea.SubtareaTipo.Unica:
+                    return SubtareasAsignaOkSubtareaTipo.Unica;
+                case ISubtareasAsigna.Subtarea.SubtareaTipo.Inicial:
+                    return SubtareasAsignaOkSubtareaTipo.Inicial;
+                case ISubtareasAsigna.Subtarea.SubtareaTipo.Diaria:
+                    return SubtareasAsignaOkSubtareaTipo.Diaria;
+                default:
+                    throw new ParametrosIncorrectosException();
+            }
+        }
+
+        /// <summary>
+        /// The nullable overload passes null through as null and maps a present value just as the
+        /// non-nullable one does.
+        /// </summary>
+        public static SubtareasAsignaOkSubtareaTipo? AModeloDeRespuesta(ISubtareasAsigna.Subtarea.SubtareaTipo? p_valor)
+        {
+            if (!p_valor.HasValue)
+            {
+                return null;
+            }
+            // This switch repeats the non-nullable mapping, so a change to one must be made in the
+            // other.
+            switch (p_valor.Value)
+            {
+                case ISubtareasAsigna.Subtarea.SubtareaTipo.Unica:
+                    return SubtareasAsignaOkSubtareaTipo.Unica;
+                case ISubtareasAsigna.Subtarea.SubtareaTipo.Inicial:
+                    return SubtareasAsignaOkSubtareaTipo.Inicial;
+                case ISubtareasAsigna.Subtarea.SubtareaTipo.Diaria:
+                    return SubtareasAsignaOkSubtareaTipo.Diaria;
+                default:
+                    throw new ParametrosIncorrectosException();
+            }
+        }
+
+        
+    }
+
+
+    /// <summary>
+    /// Obtiene el tipo del recurso.
+    /// </summary>
+    [Required]
+    public SubtareasAsignaOkSubtareaTipo Tipo { get; init; }
+
+    
+    /// <summary>
+    /// Obtiene el datos_extra del recurso.
+    /// </summary>
+    
+    public Dictionary<String,String> Datos_extra { get; init; }
+    
+
+    /// <summary>
+    /// Crea respuesta OK.
+    /// </summary>
+    /// <param name="p_cod">Cod.</param>
+    /// <param name="p_configuracion_cod">Configuracion_cod.</param>
+    /// <param name="p_nombre">Nombre.</param>
+    /// <param name="p_ajustable">Ajustable.</param>
+    /// <param name="p_tipo">Tipo.</param>
+    /// <param name="p_datos_extra">Datos_extra.</param>
+    public SubtareasAsignaOkSubtarea(string p_cod, string p_configuracion_cod, string p_nombre, bool p_ajustable, SubtareasAsignaOkSubtareaTipo p_tipo, Dictionary<String,String> p_datos_extra)
+    {
+        // Assignment only: nothing here checks the Required or MaxLength(40) rules, and the
+        // dictionary reference is stored as given.
+        this.Cod = p_cod;
+        this.Configuracion_cod = p_configuracion_cod;
+        this.Nombre = p_nombre;
+        this.Ajustable = p_ajustable;
+        this.Tipo = p_tipo;
+        this.Datos_extra = p_datos_extra;
+    }
+
+     /// <summary>
+    /// Crea respuesta OK según el modelo de caso de usos.
+    /// </summary>
+    /// <param name="p_valor">Valor.</param>
+    public static SubtareasAsignaOkSubtarea AModeloDeRespuesta(ISubtareasAsigna.Subtarea p_valor)
+    {
+        // The kind goes through the mapping, so an unknown use-case kind throws while this reply
+        // is being built, before any reply is written.
+        return new SubtareasAsignaOkSubtarea(p_valor.Cod, p_valor.Configuracion_cod, p_valor.Nombre, p_valor.Ajustable, SubtareasAsignaOkSubtareaTipoExtensiones.AModeloDeRespuesta(p_valor.Tipo), p_valor.Datos_extra);
+    }
+}

@@ -1,0 +1,55 @@
+namespace Dalrazo.Planner.Api.Controladores.Subtareas;
+
+using System;
+using System.Runtime.Serialization;
+using System.Text.Json.Serialization;
+
+/// <summary>
+/// Respuesta prohíbido.
+/// </summary>
+[DataContract(Name = "SubtareasCreaProhibidoRespuesta")]
+public class SubtareasCreaProhibidoRespuesta
+{
+    /// <summary>
+    /// Obtiene el type del recurso.
+    /// </summary>
+    
+    public string Type { get; init; }
+
+    /// <summary>
+    /// Obtiene el title del recurso.
+    /// </summary>
+    
+    public string Title { get; init; }
+
+    /// <summary>
+    /// Obtiene el status del recurso.
+    /// </summary>
+    
+    public string Status { get; init; }
+
+    /// <summary>
+    /// Obtiene el detail del recurso.
+    /// </summary>
+    
+    public string Detail { get; init; }
+
+    /// <summary>
+    /// Obtiene el instance del recurso.
+    /// </summary>
+    
+    public string Instance { get; init; }
+
+    /// <summary>
+    /// Reply for a forbidden creation. The five strings are stored as given, with Status as text,
+    /// so the caller keeps them consistent with the HTTP response.
+    /// </summary>
+    public SubtareasCreaProhibidoRespuesta(string p_type, string p_title, string p_status, string p_detail, string p_instance)
+    {
+        Type = p_type;
+        Title = p_title;
+        Status = p_status;
+        Detail = p_detail;
+        Instance = p_instance;
+    }
+}
