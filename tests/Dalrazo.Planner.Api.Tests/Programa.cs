@@ -1,6 +1,7 @@
 using System.Net.Http.Headers;
 using System.Net.Http.Json;
 using System.Text.Json;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 
 namespace Dalrazo.Planner.Api.Tests;
@@ -10,6 +11,16 @@ namespace Dalrazo.Planner.Api.Tests;
 /// </summary>
 public class Programa : WebApplicationFactory<Program>
 {
+    /// <summary>
+    /// El fichero del sistema de producción de este programa, propio de cada clase de pruebas.
+    /// </summary>
+    public string Produccion { get; } = Path.Combine(Path.GetTempPath(), $"produccion-{Guid.NewGuid():N}.json");
+
+    protected override void ConfigureWebHost(IWebHostBuilder p_constructor)
+    {
+        p_constructor.UseSetting("Planner:Produccion", Produccion);
+    }
+
     public HttpClient Cliente(string? p_usuario = "ana")
     {
         HttpClient v_cliente = CreateClient();
