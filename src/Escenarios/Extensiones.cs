@@ -27,7 +27,7 @@ namespace Dalrazo.Planner.Api.Controladores.Escenarios
         /// <returns>Modelo de respuesta.</returns>
         public static EscenariosDameFichaOkEscenario AModeloDeRespuesta(this IEscenariosDameFicha.Escenario p_valor)
         {
-            // This one forwards to the Dame Ficha model, which has no state.
+            // This one forwards to the Dame Ficha model.
             return EscenariosDameFichaOkEscenario.AModeloDeRespuesta(p_valor);
         }
     
