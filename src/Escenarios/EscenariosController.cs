@@ -30,7 +30,7 @@ namespace Dalrazo.Planner.Api.Controladores.Escenarios
         [Produces("application/json", "application/problem+json")]
         [ProducesResponseType(200, Type=typeof(EscenariosDameListaOkEscenario[]))]
         [ValidacionDeModelo]
-        public async Task<IActionResult> AccionEscenariosDameListaAsync([FromServices] IEscenariosDameLista p_casoDeUso, [FromRoute(Name="planificacion_cod")][Required] string p_planificacion_cod, [FromQuery(Name="filtros")] string? p_filtros, [FromQuery(Name="orden")] string? p_orden, [FromQuery(Name="pagina")] int? p_pagina = 1, [FromQuery(Name="elementos")] int? p_elementos = null)
+        public async Task<IActionResult> AccionEscenariosDameListaAsync([FromServices] IEscenariosDameLista p_casoDeUso, [FromRoute(Name="planificacion_cod")][Required] string p_planificacion_cod, [FromQuery(Name="filtros")] string p_filtros, [FromQuery(Name="orden")] string p_orden, [FromQuery(Name="pagina")] int? p_pagina = 1, [FromQuery(Name="elementos")] int? p_elementos = null)
         {
             // The [ValidacionDeModelo] filter may already reject invalid models before this point;
             // this check still returns 400 with the model state if the action runs with an invalid
@@ -79,7 +79,7 @@ namespace Dalrazo.Planner.Api.Controladores.Escenarios
         [ProducesResponseType(201, Type=typeof(EscenariosCreaCreadoEscenario))]
         [ProducesResponseType(403, Type=typeof(EscenariosCreaProhibidoRespuesta))]
         [ValidacionDeModelo]
-        public async Task<IActionResult> AccionEscenariosCreaAsync([FromServices] IEscenariosCrea p_casoDeUso, [FromRoute(Name="planificacion_cod")][Required] string p_planificacion_cod, [FromQuery(Name="escenario_cod")] string? p_escenario_cod, [FromBody][Required] EscenariosCreaEscenario p_peticion)
+        public async Task<IActionResult> AccionEscenariosCreaAsync([FromServices] IEscenariosCrea p_casoDeUso, [FromRoute(Name="planificacion_cod")][Required] string p_planificacion_cod, [FromQuery(Name="escenario_cod")] string p_escenario_cod, [FromBody][Required] EscenariosCreaEscenario p_peticion)
         {
             // Besides the route code, "escenario_cod" may come from the query string; it is
             // optional and passed through unchecked, even when null.
@@ -96,7 +96,7 @@ namespace Dalrazo.Planner.Api.Controladores.Escenarios
         /// <param name="p_peticion">Datos del escenario.</param>
         /// <param name="p_casoDeUso">Caso de uso.</param>
         /// <returns>Respuesta.</returns>
-        private async Task<IActionResult> EscenariosCreaAsync(string p_planificacion_cod, string? p_escenario_cod, EscenariosCreaEscenario p_peticion, IEscenariosCrea p_casoDeUso)
+        private async Task<IActionResult> EscenariosCreaAsync(string p_planificacion_cod, string p_escenario_cod, EscenariosCreaEscenario p_peticion, IEscenariosCrea p_casoDeUso)
         {
             // The request body goes straight to the use case through an overload that takes the
             // body type.

@@ -20,12 +20,12 @@ namespace Dalrazo.Planner.Api.Controladores.Escenarios
         /// <summary>
         /// Código del modo.
         /// </summary>
-        public string? Modo_cod { get;set; }
+        public string Modo_cod { get;set; }
     
         /// <summary>
         /// Lista de indicadores de códigos de reglas.
         /// </summary>
-        public string[]? Reglas_cod { get;set; }
+        public string[] Reglas_cod { get;set; }
     }
 }
 #pragma warning restore CA1050
