@@ -49,8 +49,8 @@ namespace Dalrazo.Planner.Api.Controladores.Ajustes {
         public async Task<IActionResult> AccionAjustesDameListaAsync(
             [FromServices]Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Ajustes.IAjustesDameLista p_casoDeUso,
             [FromRoute(Name ="usuario_cod"), Required]string p_usuario_cod,
-            [FromQuery(Name = "filtros")]string p_filtros,
-            [FromQuery(Name = "orden")]string p_orden,
+            [FromQuery(Name = "filtros")]string? p_filtros,
+            [FromQuery(Name = "orden")]string? p_orden,
             [FromQuery(Name = "pagina")]int? p_pagina = 1,
             [FromQuery(Name = "elementos")]int? p_elementos = null) {
 
@@ -370,7 +370,7 @@ return CreatedAtAction(null, resultado.AModeloDeRespuesta());
         /// fixed shape, as a JsonElement. It is null when the body has no such property. The value
         /// is handed to the use case as it arrives.
         /// </summary>
-        public dynamic Datos { get; set; }
+        public dynamic? Datos { get; set; }
 
     }
 
@@ -533,7 +533,7 @@ return CreatedAtAction(null, resultado.AModeloDeRespuesta());
         /// This is dynamic for the same reason as in the update request. It stays null when the
         /// body lacks "datos", and no check here rejects that.
         /// </summary>
-        public dynamic Datos { get; set; }
+        public dynamic? Datos { get; set; }
 
     }
 
