@@ -22,7 +22,7 @@ public class EmpresasAsignaEmpresa
     /// <summary>
     /// Optional; it may arrive null and is passed on as it is.
     /// </summary>
-    public Dictionary<string, string> Datos_extra { get; set; }
+    public Dictionary<string, string>? Datos_extra { get; set; }
 }
 
 public static class EmpresasAsignaExtensiones

@@ -26,8 +26,8 @@ public class EmpresasController:ControllerBase
     public async Task<IActionResult> AccionUsuariosEmpresasDameListaAsync(
         [FromServices] IUsuariosEmpresasDameLista p_casoDeUso,
         [FromRoute(Name="usuario_cod"),Required()] string p_usuario_cod,
-        [FromQuery(Name="filtros")] string p_filtros,
-        [FromQuery(Name="orden")] string p_orden,
+        [FromQuery(Name="filtros")] string? p_filtros,
+        [FromQuery(Name="orden")] string? p_orden,
         [FromQuery(Name="pagina")] int? p_pagina=1,
         [FromQuery(Name="elementos")] int? p_elementos=null)
     {
@@ -77,8 +77,8 @@ public class EmpresasController:ControllerBase
     [ApiExplorerSettings(IgnoreApi=true)]
     public async Task<IActionResult> AccionEmpresasDameListaAsync(
         [FromServices] IEmpresasDameLista p_casoDeUso,
-        [FromQuery(Name="filtros")] string p_filtros,
-        [FromQuery(Name="orden")] string p_orden,
+        [FromQuery(Name="filtros")] string? p_filtros,
+        [FromQuery(Name="orden")] string? p_orden,
         [FromQuery(Name="pagina")] int? p_pagina=1,
         [FromQuery(Name="elementos")] int? p_elementos=null)
     {

@@ -19,7 +19,7 @@ public class EmpresasCreaEmpresa
     [Required]
     public string Configuracion_cod { get; set; }
 
-    public Dictionary<string, string> Datos_extra { get; set; }
+    public Dictionary<string, string>? Datos_extra { get; set; }
 }
 
 public static class EmpresasCreaExtensiones
