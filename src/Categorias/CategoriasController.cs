@@ -29,8 +29,8 @@ public class CategoriasController : ControllerBase
     (
         [FromServices] ICategoriasDameLista p_casoDeUso,
         [Required] [FromRoute(Name = "configuracion_cod")] string p_configuracion_cod,
-        [FromQuery(Name = "filtros")] string p_filtros,
-        [FromQuery(Name = "orden")] string p_orden,
+        [FromQuery(Name = "filtros")] string? p_filtros,
+        [FromQuery(Name = "orden")] string? p_orden,
         [FromQuery(Name = "pagina")] int? p_pagina = 1,
         [FromQuery(Name = "elementos")] int? p_elementos = null
     )

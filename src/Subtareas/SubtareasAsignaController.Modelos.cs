@@ -31,7 +31,7 @@ public class SubtareasAsignaSubtarea
     public SubtareasAsignaSubtareaTipo Tipo { get; set; }
 
     /// <summary>Datos adicionales.</summary>
-    public Dictionary<string, string> Datos_extra { get; set; }
+    public Dictionary<string, string>? Datos_extra { get; set; }
 
     /// <summary>
     /// Maps the API enum to the use-case enum, so the two can change their numbering separately.

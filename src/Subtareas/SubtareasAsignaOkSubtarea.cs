@@ -8,7 +8,6 @@ using Microsoft.AspNetCore.Mvc;
 using System.ComponentModel.DataAnnotations;
 using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Subtareas;
-using Dalrazo.Planner.Api.Controladores.Respuestas;  
 using System.Text.Json.Serialization;
 
 /// <summary>

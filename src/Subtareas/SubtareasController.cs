@@ -27,8 +27,8 @@ public class SubtareasController : ControllerBase
     public async Task<IActionResult> AccionSubtareasDameListaAsync(
         [FromServices] ISubtareasDameLista p_casoDeUso,
         [FromRoute(Name = "configuracion_cod")][Required] string p_configuracion_cod,
-        [FromQuery(Name = "filtros")] string p_filtros,
-        [FromQuery(Name = "orden")] string p_orden,
+        [FromQuery(Name = "filtros")] string? p_filtros,
+        [FromQuery(Name = "orden")] string? p_orden,
         [FromQuery(Name = "pagina")] int? p_pagina = 1,
         [FromQuery(Name = "elementos")] int? p_elementos = null)
     {

@@ -9,7 +9,6 @@ using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;
 using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Subtareas;
-using Dalrazo.Planner.Api.Controladores.Respuestas;
 using Dalrazo.Mvc.Binders;  
 using System.Text.Json.Serialization;
 
@@ -126,6 +125,6 @@ public class SubtareasCreaSubtarea
     /// Obtiene o inicializa el datos_extra del recurso.
     /// </summary>
     
-    public Dictionary<String,String> Datos_extra { get; set; }
+    public Dictionary<String,String>? Datos_extra { get; set; }
     
 }

@@ -6,7 +6,6 @@ using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;
 using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Subtareas;
-using Dalrazo.Planner.Api.Controladores.Respuestas;  
 using System.Text.Json.Serialization;
 
 /// <summary>

@@ -1,0 +1,28 @@
+using Dalrazo.CasosDeUso.Excepciones;
+
+namespace Dalrazo.Planner.Api.CasosDeUso;
+
+public partial class Subtarea
+{
+    /// <summary>
+    /// El tipo de subtarea de código p_cod (dentro del cerrojo).
+    /// </summary>
+    /// <exception cref="InexistenciaException">El tipo de subtarea no existe.</exception>
+    public static Subtarea Busca(Almacen p_almacen, string p_cod)
+    {
+        return p_almacen.Subtareas.FirstOrDefault(v_subtarea => v_subtarea.Cod == p_cod)
+            ?? throw new InexistenciaException($"No existe la subtarea '{p_cod}'.");
+    }
+
+    /// <summary>
+    /// Comprueba que exista la configuración p_configuracion_cod (dentro del cerrojo).
+    /// </summary>
+    /// <exception cref="InexistenciaException">La configuración no existe.</exception>
+    public static void CompruebaConfiguracion(Almacen p_almacen, string p_configuracion_cod)
+    {
+        if (!p_almacen.Configuraciones.Any(v_configuracion => v_configuracion.Cod == p_configuracion_cod))
+        {
+            throw new InexistenciaException($"No existe la configuración '{p_configuracion_cod}'.");
+        }
+    }
+}
