@@ -1,4 +1,3 @@
-using Dalrazo.Core.Mvc;
 using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Filtros;
 using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;

@@ -1,9 +1,5 @@
 using Macross.Json.Extensions;
 using Microsoft.AspNetCore.Mvc;
-using Dalrazo.Core.CasosDeUso;
-using Dalrazo.Core.Filtros;
-using Dalrazo.Core.Inyecciones;
-using Dalrazo.Core.Mvc;
 using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Filtros;
 
 namespace Dalrazo.Planner.Api.Controladores.Filtros;

@@ -139,7 +139,7 @@ public class FiltrosDameListaOkFiltro(
     (   [Required]  string    p_nombre 
     ,   [Required] [MaxLength(100)] string    p_etiqueta 
     ,   [Required]  bool      p_nullable 
-    ,   [Required]  CampoTipo p_tipo 
+    ,   [Required]  Campo.CampoTipo p_tipo 
     ,               int?      p_longitud_min 
     ,               int?      p_longitud_max 
     ,               int?      p_precision 

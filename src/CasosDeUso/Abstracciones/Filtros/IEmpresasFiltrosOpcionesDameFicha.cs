@@ -1,0 +1,18 @@
+namespace Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Filtros;
+
+/// <summary>
+/// Devuelve una opción propia de una empresa de un filtro.
+/// </summary>
+public interface IEmpresasFiltrosOpcionesDameFicha
+{
+    /// <exception cref="Dalrazo.CasosDeUso.Excepciones.InexistenciaException">No existe la empresa, el filtro en su configuración o la opción.</exception>
+    Task<Opcion> EjecutaAsync(string p_empresa_cod, string p_filtro_cod, int p_n_opcion);
+
+    /// <summary>
+    /// Una opción del filtro, numerada dentro de él, con los valores de sus campos.
+    /// </summary>
+    public record Opcion(int N_opcion, Opcion.Campo[] Campos)
+    {
+        public record Campo(object? Valor, string Nombre);
+    }
+}

@@ -1,0 +1,23 @@
+namespace Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Filtros;
+
+/// <summary>
+/// Devuelve un filtro.
+/// </summary>
+public interface IFiltrosDameFicha
+{
+    /// <exception cref="Dalrazo.CasosDeUso.Excepciones.InexistenciaException">No existe el filtro.</exception>
+    Task<Filtro> EjecutaAsync(string p_filtro_cod);
+
+    /// <summary>
+    /// Un filtro de una configuración con sus campos.
+    /// </summary>
+    public record Filtro(string Cod, string Nombre, string Configuracion_cod, int Seccion, string? Etiqueta_seccion, string? Etiqueta, Filtro.FiltroTipo_valores Tipo_valores, int Cantidad_min, int? Cantidad_max, bool Repetible, Filtro.Campo[] Campos)
+    {
+        public enum FiltroTipo_valores { Libres, ListadoConfiguracion, ListadoEmpresa }
+
+        public record Campo(string Nombre, string Etiqueta, bool Nullable, Campo.CampoTipo Tipo, int? Longitud_min, int? Longitud_max, int? Precision, object? Valor_min, object? Valor_max, string? Patron)
+        {
+            public enum CampoTipo { Texto, Numerico, FechaHora, Fecha, Hora, Booleano }
+        }
+    }
+}
