@@ -30,8 +30,8 @@ public class FiltrosController
   public async Task<IActionResult> AccionFiltrosDameListaAsync(
       [FromServices] IFiltrosDameLista p_casoDeUso,
       [FromRoute(Name = "configuracion_cod")][Required] string p_configuracion_cod,
-      [FromQuery(Name="filtros")] string p_filtros,
-      [FromQuery(Name="orden")] string p_orden,
+      [FromQuery(Name="filtros")] string? p_filtros,
+      [FromQuery(Name="orden")] string? p_orden,
       [FromQuery(Name="pagina")] int? p_pagina = 1,
       [FromQuery(Name="elementos")] int? p_elementos = null)
   {
@@ -246,8 +246,8 @@ public class FiltrosController
   public async Task<IActionResult> AccionFiltrosOpcionesDameListaAsync(
       [FromServices] IFiltrosOpcionesDameLista p_casoDeUso,
       [FromRoute(Name = "filtro_cod")][Required] string p_filtro_cod,
-      [FromQuery(Name="filtros")] string p_filtros,
-      [FromQuery(Name="orden")] string p_orden,
+      [FromQuery(Name="filtros")] string? p_filtros,
+      [FromQuery(Name="orden")] string? p_orden,
       [FromQuery(Name="pagina")] int? p_pagina = 1,
       [FromQuery(Name="elementos")] int? p_elementos = null)
   {
@@ -451,8 +451,8 @@ public class FiltrosController
       [FromServices] IEmpresasFiltrosOpcionesDameLista p_casoDeUso,
       [FromRoute(Name = "empresa_cod")][Required] string p_empresa_cod,
       [FromRoute(Name = "filtro_cod")][Required] string p_filtro_cod,
-      [FromQuery(Name="filtros")] string p_filtros,
-      [FromQuery(Name="orden")] string p_orden,
+      [FromQuery(Name="filtros")] string? p_filtros,
+      [FromQuery(Name="orden")] string? p_orden,
       [FromQuery(Name="pagina")] int? p_pagina = 1,
       [FromQuery(Name="elementos")] int? p_elementos = null)
   {

@@ -32,7 +32,7 @@ namespace Dalrazo.Planner.Api.Controladores.Filtros
 			/// Valor is object so the binder accepts whatever JSON value the client sends; its kind
 			/// is not checked against the field's type here.
 			/// </summary>
-			public object Valor
+			public object? Valor
 			{
 				get;
 				set;

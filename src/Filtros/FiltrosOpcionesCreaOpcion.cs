@@ -22,7 +22,7 @@ public class FiltrosOpcionesCreaOpcion
     public class Campo
     {
 
-        public dynamic Valor { get; set; }
+        public dynamic? Valor { get; set; }
 
         [Required]
         [MaxLength(40)]

@@ -215,7 +215,7 @@ public static class FiltrosComun
         {
             if (v_texto.Length < p_campo.Longitud_min || v_texto.Length > p_campo.Longitud_max)
             {
-                throw new ParametrosIncorrectosException($"La longitud del campo '{p_campo.Nombre}' no está entre {p_campo.Longitud_min} y {p_campo.Longitud_max}.");
+                throw new ParametrosIncorrectosException($"La longitud del campo '{p_campo.Nombre}' no cumple {Limites(p_campo.Longitud_min, p_campo.Longitud_max)}.");
             }
             if (!string.IsNullOrEmpty(p_campo.Patron) && !Cumple(v_texto, p_campo.Patron))
             {
@@ -233,10 +233,18 @@ public static class FiltrosComun
             IComparable? v_max = AJson(p_campo.Valor_max) is JsonElement v_json_max ? Lee(p_campo.Tipo, v_json_max) : null;
             if ((v_min != null && v_valor.CompareTo(v_min) < 0) || (v_max != null && v_valor.CompareTo(v_max) > 0))
             {
-                throw new ParametrosIncorrectosException($"El valor del campo '{p_campo.Nombre}' no está entre {p_campo.Valor_min} y {p_campo.Valor_max}.");
+                throw new ParametrosIncorrectosException($"El valor del campo '{p_campo.Nombre}' no cumple {Limites(p_campo.Valor_min, p_campo.Valor_max)}.");
             }
         }
         return v_json;
+    }
+
+    /// <summary>
+    /// Texto de los límites dados, para los mensajes.
+    /// </summary>
+    private static string Limites(object? p_min, object? p_max)
+    {
+        return string.Join(" y ", new[] { p_min == null ? null : $"mínimo {p_min}", p_max == null ? null : $"máximo {p_max}" }.OfType<string>());
     }
 
     /// <summary>
