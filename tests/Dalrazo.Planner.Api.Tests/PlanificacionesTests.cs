@@ -152,8 +152,8 @@ public class PlanificacionesTests : IClassFixture<Programa>
         Assert.Equal("Corte", Assert.Single(v_lista.EnumerateArray()).GetProperty("Valores")[0].GetProperty("Campos")[0].GetProperty("Valor").GetString());
 
         var v_asignado = await (await _cliente.PutAsJsonAsync($"/planificaciones/{v_plan}/filtros/{v_filtro}",
-            Json("""{"Valores":[{"Campos":[{"Valor":"Montaje"},{"Valor":3}]},{"Campos":[{"Valor":"Pintura"},{"Valor":1}]}]}"""))).LeeAsync();
-        Assert.Equal(2, v_asignado.GetProperty("Valores").GetArrayLength());
+            Json("""{"Valores":[{"Campos":[{"Valor":"Montaje"},{"Valor":null}]},{"Campos":[{"Valor":"Pintura"},{"Valor":1}]}]}"""))).LeeAsync();
+        Assert.Equal(JsonValueKind.Null, v_asignado.GetProperty("Valores")[0].GetProperty("Campos")[1].GetProperty("Valor").ValueKind);
 
         var v_modificado = await (await _cliente.PatchJsonAsync($"/planificaciones/{v_plan}/filtros/{v_filtro}",
             new[] { new { op = "replace", path = "/Valores/1/Campos/1/Valor", value = 2 } })).LeeAsync();
