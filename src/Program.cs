@@ -7,8 +7,9 @@ using Dalrazo.Planner.Api.CasosDeUso;
 
 WebApplicationBuilder v_constructor = WebApplication.CreateBuilder(args);
 
-// Los modelos dan los nombres de sus campos tal cual y sus propios conversores los textos de los enumerados.
-v_constructor.Services.AddControllers().AddJsonOptions(v_opciones => v_opciones.JsonSerializerOptions.PropertyNamingPolicy = null);
+// Los modelos dan los nombres de sus campos tal cual y sus propios conversores los textos de los enumerados;
+// lo obligatorio lo marcan sus atributos [Required].
+v_constructor.Services.AddControllers(v_opciones => v_opciones.SuppressImplicitRequiredAttributeForNonNullableReferenceTypes = true).AddJsonOptions(v_opciones => v_opciones.JsonSerializerOptions.PropertyNamingPolicy = null);
 v_constructor.Services.AddAuthentication(AutenticacionPorNombre.Esquema)
     .AddScheme<AuthenticationSchemeOptions, AutenticacionPorNombre>(AutenticacionPorNombre.Esquema, null);
 v_constructor.Services.AddAuthorization();
