@@ -1,5 +1,8 @@
 using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;
+using System.Text.Json.Serialization;
+using Microsoft.AspNetCore.Mvc;
+using Dalrazo.Mvc.Binders;
 
 using Dalrazo.Planner.Api.CasosDeUso.Abstracciones;
 using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Recursos;
@@ -8,8 +11,12 @@ namespace Dalrazo.Planner.Api.Controladores.Recursos;
 
 /// <summary>
 /// Agrupación de la información.
+/// Mirrors the activities grouping enum member for member. Keep both in step, since the wire names
+/// are the contract.
 /// </summary>
 [DataContract(Name = "RecursosCapacidadesDameListaAgrupacion")]
+[JsonConverter(typeof(JsonStringEnumMemberConverter))]
+[ModelBinder(typeof(EnumBinder<RecursosCapacidadesDameListaAgrupacion>))]
 public enum RecursosCapacidadesDameListaAgrupacion
 {
     /// <summary>
@@ -17,11 +24,22 @@ public enum RecursosCapacidadesDameListaAgrupacion
     /// inserting members here does not change the mapping; the switches below must be extended
     /// whenever a member is added.
     /// </summary>
+    [EnumMember(Value = "Ninguna")]
     Ninguna,
+
+    [EnumMember(Value = "Unica")]
     Unica,
+
+    [EnumMember(Value = "Anual")]
     Anual,
+
+    [EnumMember(Value = "Mensual")]
     Mensual,
+
+    [EnumMember(Value = "Semanal")]
     Semanal,
+
+    [EnumMember(Value = "Diaria")]
     Diaria
 }
 
