@@ -34,12 +34,12 @@ public class ArticulosAsignaArticulo {
     [MaxLength(40)]
     public String Nombre { get; set; }
     [MaxLength(40)]
-    public String? Descripcion { get; set; }
+    public String Descripcion { get; set; }
     /// <summary>
     /// Imagen has no length limit or other check, so any text or a null value is passed on
     /// unchanged.
     /// </summary>
-    public String? Imagen { get; set; }
+    public String Imagen { get; set; }
     [Required]
     [MaxLength(10)]
     public String Unidad { get; set; }
@@ -47,6 +47,6 @@ public class ArticulosAsignaArticulo {
     /// Datos_extra is optional and its keys and values are not checked, so null or an empty
     /// dictionary both reach the use case.
     /// </summary>
-    public Dictionary<String, String>? Datos_extra { get; set; }
+    public Dictionary<String, String> Datos_extra { get; set; }
 
 }

@@ -35,8 +35,8 @@ public class ArticulosController : ControllerBase {
     public async Task <IActionResult> AccionArticulosDameListaAsync(
         [FromServices] IArticulosDameLista p_casoDeUso,
         [FromRoute(Name = "planificacion_cod")][Required] string p_planificacion_cod,
-        [FromQuery(Name = "filtros")] string? p_filtros,
-        [FromQuery(Name = "orden")] string? p_orden,
+        [FromQuery(Name = "filtros")] string p_filtros,
+        [FromQuery(Name = "orden")] string p_orden,
         [FromQuery(Name = "pagina")] int? p_pagina = 1,
         [FromQuery(Name = "elementos")] int? p_elementos = default )
     {

@@ -34,14 +34,14 @@ public class ArticulosCreaArticulo {
     [MaxLength(40)]
     public String Nombre { get; set; }
     [MaxLength(40)]
-    public String? Descripcion { get; set; }
-    public String? Imagen { get; set; }
+    public String Descripcion { get; set; }
+    public String Imagen { get; set; }
     [Required]
     [MaxLength(10)]
     public String Unidad { get; set; }
     /// <summary>
     /// Datos_extra may be null or empty, and its keys and values are not checked.
     /// </summary>
-    public Dictionary<String, String>? Datos_extra { get; set; }
+    public Dictionary<String, String> Datos_extra { get; set; }
 
 }

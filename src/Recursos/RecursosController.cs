@@ -31,8 +31,8 @@ public class RecursosController : ControllerBase
     public async Task<IActionResult> AccionGruposRecursosDameListaAsync(
         [FromServices] IGruposRecursosDameLista p_casoDeUso,
         [FromRoute(Name = "grupo_cod"), Required] string p_grupo_cod,
-        [FromQuery(Name = "filtros")] string? p_filtros,
-        [FromQuery(Name = "orden")] string? p_orden,
+        [FromQuery(Name = "filtros")] string p_filtros,
+        [FromQuery(Name = "orden")] string p_orden,
         [FromQuery(Name = "pagina")] int? p_pagina = 1,
         [FromQuery(Name = "elementos")] int? p_elementos = null)
     {
@@ -80,8 +80,8 @@ public class RecursosController : ControllerBase
     public async Task<IActionResult> AccionRecursosDameListaAsync(
         [FromServices] IRecursosDameLista p_casoDeUso,
         [FromRoute(Name = "planificacion_cod"), Required] string p_planificacion_cod,
-        [FromQuery(Name = "filtros")] string? p_filtros,
-        [FromQuery(Name = "orden")] string? p_orden,
+        [FromQuery(Name = "filtros")] string p_filtros,
+        [FromQuery(Name = "orden")] string p_orden,
         [FromQuery(Name = "pagina")] int? p_pagina = 1,
         [FromQuery(Name = "elementos")] int? p_elementos = null,
         [FromQuery(Name = "extras")] bool? p_extras = false,
@@ -274,8 +274,8 @@ public class RecursosController : ControllerBase
         [FromServices] IRecursosCapacidadesDameLista p_casoDeUso,
         [FromRoute(Name = "recurso_cod"), Required] string p_recurso_cod,
         [FromQuery(Name = "agrupacion")] RecursosCapacidadesDameListaAgrupacion? p_agrupacion,
-        [FromQuery(Name = "filtros")] string? p_filtros,
-        [FromQuery(Name = "orden")] string? p_orden,
+        [FromQuery(Name = "filtros")] string p_filtros,
+        [FromQuery(Name = "orden")] string p_orden,
         [FromQuery(Name = "pagina")] int? p_pagina = 1,
         [FromQuery(Name = "elementos")] int? p_elementos = null)
     {
