@@ -50,6 +50,12 @@ public class FiltrosTests : IClassFixture<Programa>
         return (await CreaFiltroAsync(await CreaConfiguracionAsync())).GetProperty("Cod").GetString()!;
     }
 
+    private async Task<string> CreaEmpresaAsync(string p_configuracion_cod)
+    {
+        var v_creada = await (await _cliente.PostAsJsonAsync("/empresas", new { Nombre = "Empresa", Configuracion_cod = p_configuracion_cod, Datos_extra = new Dictionary<string, string>() })).LeeAsync(201);
+        return v_creada.GetProperty("Cod").GetString()!;
+    }
+
     private static object Opcion(params (string Nombre, object? Valor)[] p_campos)
     {
         return new { Campos = p_campos.Select(v_campo => new { v_campo.Nombre, v_campo.Valor }).ToArray() };
@@ -287,5 +293,95 @@ public class FiltrosTests : IClassFixture<Programa>
         await (await _cliente.PostAsJsonAsync($"/filtros/{v_filtro}/opciones", Opcion(("Campo1", "A"), ("Campo2", 1.25m), ("Campo3", "2026-01-01")))).LeeAsync(201);
         await (await _cliente.PutAsJsonAsync($"/filtros/{v_filtro}/opciones/1", v_campos)).LeeAsync(400);
         Assert.Equal(["A", 1.25m, "2026-01-01"], Valores(await (await _cliente.GetAsync($"/filtros/{v_filtro}/opciones/1")).LeeAsync()));
+    }
+
+    // ---- Opciones propias de una empresa
+
+    /// <summary>
+    /// Una configuración con un filtro y una empresa de esa configuración.
+    /// </summary>
+    private async Task<(string Empresa, string Filtro)> EmpresaYFiltroAsync()
+    {
+        string v_configuracion = await CreaConfiguracionAsync();
+        string v_filtro = (await CreaFiltroAsync(v_configuracion, 1, "listadoEmpresa")).GetProperty("Cod").GetString()!;
+        return (await CreaEmpresaAsync(v_configuracion), v_filtro);
+    }
+
+    [Fact]
+    public async Task CreaOpcionDeEmpresaLaNumeraAparteDeLasDelFiltroYDeOtrasEmpresas()
+    {
+        (string v_empresa, string v_filtro) = await EmpresaYFiltroAsync();
+        await (await _cliente.PostAsJsonAsync($"/filtros/{v_filtro}/opciones", Opcion(("Campo1", "A")))).LeeAsync(201);
+        string v_otra = await CreaEmpresaAsync((await (await _cliente.GetAsync($"/filtros/{v_filtro}")).LeeAsync()).GetProperty("Configuracion_cod").GetString()!);
+        await (await _cliente.PostAsJsonAsync($"/empresas/{v_otra}/filtros/{v_filtro}/opciones", Opcion(("Campo1", "O")))).LeeAsync(201);
+        var v_creada = await (await _cliente.PostAsJsonAsync($"/empresas/{v_empresa}/filtros/{v_filtro}/opciones", Opcion(("Campo1", "E"), ("Campo2", 7)))).LeeAsync(201);
+        Assert.Equal(1, v_creada.GetProperty("N_opcion").GetInt32());
+        Assert.Equal(["E", 7m, null], Valores(v_creada));
+        await (await _cliente.PostAsJsonAsync($"/empresas/{v_empresa}/filtros/{v_filtro}/opciones", Opcion(("Campo1", "e")))).LeeAsync(400);
+    }
+
+    [Fact]
+    public async Task ListaDeOpcionesDeEmpresaDaSoloLasSuyas()
+    {
+        (string v_empresa, string v_filtro) = await EmpresaYFiltroAsync();
+        await (await _cliente.PostAsJsonAsync($"/filtros/{v_filtro}/opciones", Opcion(("Campo1", "F")))).LeeAsync(201);
+        await (await _cliente.PostAsJsonAsync($"/empresas/{v_empresa}/filtros/{v_filtro}/opciones", Opcion(("Campo1", "A")))).LeeAsync(201);
+        await (await _cliente.PostAsJsonAsync($"/empresas/{v_empresa}/filtros/{v_filtro}/opciones", Opcion(("Campo1", "B")))).LeeAsync(201);
+        var v_lista = await (await _cliente.GetAsync($"/empresas/{v_empresa}/filtros/{v_filtro}/opciones?orden=-N_opcion")).LeeAsync();
+        Assert.Equal(["B", "A"], v_lista.EnumerateArray().Select(v_opcion => Valores(v_opcion)[0]));
+    }
+
+    [Fact]
+    public async Task FichaDeOpcionDeEmpresaLaDevuelveYUnNumeroDesconocidoEs404()
+    {
+        (string v_empresa, string v_filtro) = await EmpresaYFiltroAsync();
+        await (await _cliente.PostAsJsonAsync($"/empresas/{v_empresa}/filtros/{v_filtro}/opciones", Opcion(("Campo1", "A")))).LeeAsync(201);
+        Assert.Equal(["A", null, null], Valores(await (await _cliente.GetAsync($"/empresas/{v_empresa}/filtros/{v_filtro}/opciones/1")).LeeAsync()));
+        await (await _cliente.GetAsync($"/empresas/{v_empresa}/filtros/{v_filtro}/opciones/2")).LeeAsync(404);
+    }
+
+    [Fact]
+    public async Task AsignaOpcionDeEmpresaSustituyeSusValores()
+    {
+        (string v_empresa, string v_filtro) = await EmpresaYFiltroAsync();
+        await (await _cliente.PostAsJsonAsync($"/empresas/{v_empresa}/filtros/{v_filtro}/opciones", Opcion(("Campo1", "A"), ("Campo2", 1)))).LeeAsync(201);
+        var v_asignada = await (await _cliente.PutAsJsonAsync($"/empresas/{v_empresa}/filtros/{v_filtro}/opciones/1", Opcion(("Campo1", "Z"), ("Campo3", "2026-02-02")))).LeeAsync();
+        Assert.Equal(["Z", null, "2026-02-02"], Valores(v_asignada));
+        await (await _cliente.PutAsJsonAsync($"/empresas/{v_empresa}/filtros/{v_filtro}/opciones/1", Opcion(("Campo3", "2026-02-02")))).LeeAsync(400);
+    }
+
+    [Fact]
+    public async Task ModificaOpcionDeEmpresaAplicaElParche()
+    {
+        (string v_empresa, string v_filtro) = await EmpresaYFiltroAsync();
+        string v_ruta = $"/empresas/{v_empresa}/filtros/{v_filtro}/opciones/1";
+        await (await _cliente.PostAsJsonAsync($"/empresas/{v_empresa}/filtros/{v_filtro}/opciones", Opcion(("Campo1", "A")))).LeeAsync(201);
+        Assert.Equal(["A", 50m, null], Valores(await (await _cliente.PatchJsonAsync(v_ruta, new[] { new { op = "replace", path = "/Campos/1/Valor", value = 50 } })).LeeAsync()));
+        var v_operaciones = await (await _cliente.PatchJsonAsync(v_ruta, new[] { new { op = "replace", path = "/Campos/2/Valor", value = "2026-03-03" } }, true)).LeeAsync();
+        Assert.Equal("/Campos/2/Valor", Assert.Single(v_operaciones.EnumerateArray()).GetProperty("path").GetString());
+        Assert.Equal(["A", 50m, "2026-03-03"], Valores(await (await _cliente.GetAsync(v_ruta)).LeeAsync()));
+    }
+
+    [Fact]
+    public async Task EliminaOpcionDeEmpresaLaQuita()
+    {
+        (string v_empresa, string v_filtro) = await EmpresaYFiltroAsync();
+        string v_ruta = $"/empresas/{v_empresa}/filtros/{v_filtro}/opciones/1";
+        await (await _cliente.PostAsJsonAsync($"/empresas/{v_empresa}/filtros/{v_filtro}/opciones", Opcion(("Campo1", "A")))).LeeAsync(201);
+        await (await _cliente.DeleteAsync(v_ruta)).LeeAsync(204);
+        await (await _cliente.GetAsync(v_ruta)).LeeAsync(404);
+        await (await _cliente.DeleteAsync(v_ruta)).LeeAsync(404);
+    }
+
+    [Fact]
+    public async Task UnaEmpresaDesconocidaOUnFiltroDeOtraConfiguracionEs404()
+    {
+        (string v_empresa, string v_filtro) = await EmpresaYFiltroAsync();
+        string v_ajeno = await FiltroAsync();
+        foreach (string v_ruta in new[] { $"/empresas/no-existe/filtros/{v_filtro}/opciones", $"/empresas/{v_empresa}/filtros/{v_ajeno}/opciones", $"/empresas/{v_empresa}/filtros/no-existe/opciones" })
+        {
+            await (await _cliente.GetAsync(v_ruta)).LeeAsync(404);
+            await (await _cliente.PostAsJsonAsync(v_ruta, Opcion(("Campo1", "A")))).LeeAsync(404);
+        }
     }
 }
