@@ -35,8 +35,8 @@ public class PlanificacionesController : ControllerBase
     public async Task<IActionResult> AccionPlanificacionesDameListaAsync(
         [FromServices] IPlanificacionesDameLista p_casoDeUso,
         [FromRoute(Name = "empresa_cod")][Required] string p_empresa_cod,
-        [FromQuery(Name = "filtros")] string? p_filtros,
-        [FromQuery(Name = "orden")] string? p_orden,
+        [FromQuery(Name = "filtros")] string p_filtros,
+        [FromQuery(Name = "orden")] string p_orden,
         [FromQuery(Name = "pagina")] int? p_pagina = 1,
         [FromQuery(Name = "elementos")] int? p_elementos = default)
     {
@@ -303,8 +303,8 @@ public class PlanificacionesController : ControllerBase
     public async Task<IActionResult> AccionPlanificacionesFiltrosDameListaAsync(
         [FromServices] IPlanificacionesFiltrosDameLista p_casoDeUso,
         [FromRoute(Name = "planificacion_cod")][Required] string p_planificacion_cod,
-        [FromQuery(Name = "filtros")] string? p_filtros,
-        [FromQuery(Name = "orden")] string? p_orden,
+        [FromQuery(Name = "filtros")] string p_filtros,
+        [FromQuery(Name = "orden")] string p_orden,
         [FromQuery(Name = "pagina")] int? p_pagina = 1,
         [FromQuery(Name = "elementos")] int? p_elementos = default)
     {

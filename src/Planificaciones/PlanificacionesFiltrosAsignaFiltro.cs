@@ -36,7 +36,7 @@ namespace Dalrazo.Planner.Api.Controladores.Planificaciones
                 /// Untyped, so whatever JSON the client sends for the field is bound as-is and
                 /// passed straight through to the use case.
                 /// </summary>
-                public object? Valor { get; set; }
+                public object Valor { get; set; }
 
                 public static IPlanificacionesFiltrosAsigna.Valor.Campo AModeloDeCasoDeUso(Campo p_valor)
                 {

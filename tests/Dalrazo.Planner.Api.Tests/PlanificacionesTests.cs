@@ -19,22 +19,26 @@ public class PlanificacionesTests : IClassFixture<Programa>
 
     /// <summary>
     /// Una configuración con un filtro de dos campos (de 1 a 2 valores) y otro de un campo, y una
-    /// empresa con ella. PROVISIONAL: hasta que configuraciones, empresas y filtros estén en main,
-    /// se escriben en el almacén.
+    /// empresa con ella.
     /// </summary>
     private async Task<(string Empresa, string Filtro, string Otro)> PreparaAsync()
     {
-        await _cliente.GetAsync("/usuarios/yo");
-        Almacen v_almacen = _programa.Services.GetRequiredService<Almacen>();
-        lock (v_almacen.Cerrojo)
+        string v_configuracion = await CodAsync("/configuraciones", new { Nombre = "Taller", Modo_cod = "ADELANTE", Reglas_cod = new[] { "CAPACIDAD" }, Particion = false, Semana = "Lunes" });
+        string v_filtro = await CodAsync($"/configuraciones/{v_configuracion}/filtros", new
         {
-            string v_configuracion = v_almacen.NuevoCod(), v_filtro = v_almacen.NuevoCod(), v_otro = v_almacen.NuevoCod(), v_empresa = v_almacen.NuevoCod();
-            v_almacen.Configuraciones.Add(new Configuracion { Cod = v_configuracion, Nombre = "Taller" });
-            v_almacen.Filtros.Add(new Filtro { Cod = v_filtro, Configuracion_cod = v_configuracion, Cantidad_min = 1, Cantidad_max = 2, Campos = { new FiltroCampo { Nombre = "Seccion" }, new FiltroCampo { Nombre = "Turno" } } });
-            v_almacen.Filtros.Add(new Filtro { Cod = v_otro, Configuracion_cod = v_configuracion, Campos = { new FiltroCampo { Nombre = "Linea" } } });
-            v_almacen.Empresas.Add(new Empresa { Cod = v_empresa, Nombre = "Norte", Configuracion_cod = v_configuracion });
-            return (v_empresa, v_filtro, v_otro);
-        }
+            Seccion = 1, Tipo_valores = "libres", Cantidad_min = 1, Cantidad_max = 2, Repetible = false,
+            Campos = new object[] { new { Etiqueta = "Sección", Nullable = false, Tipo = "Texto" }, new { Etiqueta = "Turno", Nullable = true, Tipo = "Numerico" } }
+        });
+        string v_otro = await CodAsync($"/configuraciones/{v_configuracion}/filtros", new
+        {
+            Seccion = 1, Tipo_valores = "libres", Cantidad_min = 0, Repetible = false, Campos = new object[] { new { Etiqueta = "Línea", Nullable = true, Tipo = "Texto" } }
+        });
+        return (await CodAsync("/empresas", new { Nombre = "Norte", Configuracion_cod = v_configuracion }), v_filtro, v_otro);
+    }
+
+    private async Task<string> CodAsync(string p_ruta, object p_cuerpo)
+    {
+        return (await (await _cliente.PostAsJsonAsync(p_ruta, p_cuerpo)).LeeAsync(201)).GetProperty("Cod").GetString()!;
     }
 
     private static JsonElement Json(string p_texto) => JsonDocument.Parse(p_texto).RootElement;
