@@ -11,12 +11,7 @@ using System.Runtime.Serialization;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using Microsoft.Extensions.Logging;
-using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Grupos.IGruposDameFicha;
-using Dalrazo.Core.Mvc.HttpStatusCodeResults;
-using Dalrazo.Core.Jsons;
-using Dalrazo.Core.Inyecciones;
-using Dalrazo.Core.CasosDeUso;
-using Dalrazo.Core.CasosDeUso.Abstracciones;
+using static Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Grupos.IGruposDameFicha;
 using IGruposDameFichaMods = Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Grupos.IGruposDameFicha;
 
 namespace Dalrazo.Planner.Api.Controladores.Grupos;

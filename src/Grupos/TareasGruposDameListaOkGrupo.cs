@@ -11,12 +11,7 @@ using System.Runtime.Serialization;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using Microsoft.Extensions.Logging;
-using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Grupos.ITareasGruposDameLista;
-using Dalrazo.Core.Mvc.HttpStatusCodeResults;
-using Dalrazo.Core.Jsons;
-using Dalrazo.Core.Inyecciones;
-using Dalrazo.Core.CasosDeUso;
-using Dalrazo.Core.CasosDeUso.Abstracciones;
+using static Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Grupos.ITareasGruposDameLista;
 using ITareasGruposDameListaMods = Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Grupos.ITareasGruposDameLista;
 
 namespace Dalrazo.Planner.Api.Controladores.Grupos;

@@ -131,7 +131,8 @@ public static class Extensiones
     public static TareasRecursosDameListaOkRecurso AModeloDeRespuesta
     (this ITareasRecursosDameLista.Recurso p_valor)
     {
-        // Forwards to the resource model, which carries only code, name, description and image.
+        // Forwards to the resource model: the resource's number within the task, its kind and its
+        // default option.
         return TareasRecursosDameListaOkRecurso.AModeloDeRespuesta(p_valor);
     }
 
@@ -143,8 +144,8 @@ public static class Extensiones
     public static TareasRecursosOpcionesDameListaOkOpcion AModeloDeRespuesta
     (this ITareasRecursosOpcionesDameLista.Opcion p_valor)
     {
-        // Forwards to the resource option model, which has the same four fields as the resource
-        // model.
+        // Forwards to the resource option model, which has the same fields as the default option
+        // nested in the resource model.
         return TareasRecursosOpcionesDameListaOkOpcion.AModeloDeRespuesta(p_valor);
     }
 

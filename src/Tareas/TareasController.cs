@@ -4,6 +4,7 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 
 namespace Dalrazo.Planner.Api.Controladores.Tareas;
+using Filtros = Dalrazo.Filtros;
 
 /// <summary>
 /// The [ApiController] attribute normally answers an invalid model with a 400 before any action

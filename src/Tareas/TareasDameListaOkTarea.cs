@@ -1,7 +1,6 @@
 using System.Runtime.Serialization;
 using System.ComponentModel.DataAnnotations;
 using Microsoft.AspNetCore.Mvc;
-using Dalrazo.Core.Mvc;
 using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Tareas;
 
 namespace Dalrazo.Planner.Api.Controladores.Tareas;

@@ -1,0 +1,27 @@
+using Dalrazo.Filtros;
+using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Tareas;
+
+namespace Dalrazo.Planner.Api.CasosDeUso.Tareas;
+
+/// <summary>
+/// Las tareas de las que depende una tarea.
+/// </summary>
+public class TareasDependenciasDameLista : ITareasDependenciasDameLista
+{
+    private readonly Almacen _almacen;
+
+    public TareasDependenciasDameLista(Almacen p_almacen) => _almacen = p_almacen;
+
+    public Task<ITareasDependenciasDameLista.Tarea[]> EjecutaAsync(string p_tarea_cod, Condicion? p_filtros, Ordenacion? p_orden, int? p_pagina, int? p_elementos)
+    {
+        lock (_almacen.Cerrojo)
+        {
+            IEnumerable<Tarea> v_tareas = _almacen.DameTareas(_almacen.DameTarea(p_tarea_cod).Dependencias_cod);
+            return Task.FromResult(v_tareas
+                .Select(v_tarea => new ITareasDependenciasDameLista.Tarea(v_tarea.Cod, v_tarea.Planificacion_cod, v_tarea.Nombre, v_tarea.Descripcion, v_tarea.Imagen,
+                    v_tarea.Categoria_cod, _almacen.DameCategoriaNom(v_tarea.Categoria_cod), v_tarea.Creacion, v_tarea.Plazo,
+                    v_tarea.Subcontratada, v_tarea.Datos_extra))
+                .DamePagina(p_filtros, p_orden, p_pagina, p_elementos));
+        }
+    }
+}
