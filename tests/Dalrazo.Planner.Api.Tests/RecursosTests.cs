@@ -284,7 +284,7 @@ public class RecursosTests : IClassFixture<Programa>
 
     // Recursos de un grupo
 
-    [Fact(Skip = "Los grupos se crean en el área de tareas, aún no en main.")]
+    [Fact]
     public async Task LosRecursosDeUnGrupoSonLosQueTrajoLaCarga()
     {
         (string v_planificacion, string v_categoria, string v_configuracion) = await CreaPlanificacionAsync();
