@@ -4,7 +4,7 @@ using System.Linq;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.Serialization;
 using System.Text.Json.Serialization;
-using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Actividades.IActividadesDameLista;
+using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Actividades;
 using Dalrazo.CasosDeUso.Excepciones;
 
 namespace Dalrazo.Planner.Api.Controladores.Actividades;

@@ -9,8 +9,6 @@ using Dalrazo.CasosDeUso;
 using Dalrazo.Inyecciones;
 using Dalrazo.Planner.Api.CasosDeUso.Abstracciones;
 using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Actividades;
-using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Excepciones;
-using Dalrazo.Planner.Api.Excepciones;
 
 namespace Dalrazo.Planner.Api.Controladores.Actividades;
 
