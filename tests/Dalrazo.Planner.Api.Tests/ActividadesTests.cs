@@ -23,6 +23,7 @@ public class ActividadesTests : IClassFixture<Programa>
     /// T1 (Eje: Preparación 60 + Corte 1740 min en Torno o Fresa, consume 2 kg de Acero, del grupo
     /// Ejes) va del 05 a las 00:00 al 06 a las 06:00 con una carga por día (1440 y 360); T2 (Rueda:
     /// depende de T1, Preparación 30 + Corte 90 min en Torno, plazo vencido) va de 06:00 a 08:00.
+    /// Los dos recursos tienen capacidad, así que el único aviso de una tarea es el retraso de T2.
     /// </summary>
     private async Task<Plan> CreaPlanAsync()
     {
@@ -57,6 +58,7 @@ public class ActividadesTests : IClassFixture<Programa>
                     Subtareas = new[] { new { Subtarea_cod = v_preparacion, Tiempo = 30 }, new { Subtarea_cod = v_corte, Tiempo = 90 } }
                 }
             },
+            Recursos = new[] { v_torno, v_fresa }.ToDictionary(v_r => v_r, v_r => (object)new { Capacidades = new[] { new { Inicio = "2026-01-05T00:00:00", Fin = "2026-01-10T00:00:00", Tiempo = 7200 } } }),
             Grupos = new Dictionary<string, object> { [v_grupo] = new { Tareas_cod = new[] { v_t1 } } }
         };
         File.WriteAllText(_programa.Produccion, JsonSerializer.Serialize(new Dictionary<string, object> { [v_plan] = v_datos }));
