@@ -48,7 +48,7 @@ public class ActividadesController: ControllerBase
    [Produces("application/json", "application/problem+json")]
    [ProducesResponseType(statusCode: StatusCodes.Status200OK, Type = typeof(ActividadesDameListaOkActividad[]))]
    [ValidacionDeModelo]
-   public async Task<IActionResult> AccionActividadesDameListaAsync([FromServices] IActividadesDameLista p_casoDeUso, [FromRoute(Name = "escenario_cod"), Required] string p_escenario_cod, [FromQuery(Name = "filtros")] string? p_filtros, [FromQuery(Name = "orden")] string? p_orden, [FromQuery(Name = "pagina")] int? p_pagina = 1, [FromQuery(Name = "elementos")] int? p_elementos = null, [FromQuery(Name = "extras")] bool? p_extras = false, [FromQuery(Name = "extras_tarea")] bool? p_extras_tarea = false, [FromQuery(Name = "extras_grupos_tarea")] bool? p_extras_grupos_tarea = false, [FromQuery(Name = "extras_grupos_recursos")] bool? p_extras_grupos_recursos = false, [FromQuery(Name = "extras_recursos")] bool? p_extras_recursos = false, [FromQuery(Name = "extras_dependientes")] bool? p_extras_dependientes = false, [FromQuery(Name = "extras_dependencias")] bool? p_extras_dependencias = false, [FromQuery(Name = "extras_subtareas")] bool? p_extras_subtareas = false, [FromQuery(Name = "extras_cargas")] bool? p_extras_cargas = false, [FromQuery(Name = "extras_consumos")] bool? p_extras_consumos = false, [FromQuery(Name = "extras_productos")] bool? p_extras_productos = false)
+   public async Task<IActionResult> AccionActividadesDameListaAsync([FromServices] IActividadesDameLista p_casoDeUso, [FromRoute(Name = "escenario_cod"), Required] string p_escenario_cod, [FromQuery(Name = "filtros")] string p_filtros, [FromQuery(Name = "orden")] string p_orden, [FromQuery(Name = "pagina")] int? p_pagina = 1, [FromQuery(Name = "elementos")] int? p_elementos = null, [FromQuery(Name = "extras")] bool? p_extras = false, [FromQuery(Name = "extras_tarea")] bool? p_extras_tarea = false, [FromQuery(Name = "extras_grupos_tarea")] bool? p_extras_grupos_tarea = false, [FromQuery(Name = "extras_grupos_recursos")] bool? p_extras_grupos_recursos = false, [FromQuery(Name = "extras_recursos")] bool? p_extras_recursos = false, [FromQuery(Name = "extras_dependientes")] bool? p_extras_dependientes = false, [FromQuery(Name = "extras_dependencias")] bool? p_extras_dependencias = false, [FromQuery(Name = "extras_subtareas")] bool? p_extras_subtareas = false, [FromQuery(Name = "extras_cargas")] bool? p_extras_cargas = false, [FromQuery(Name = "extras_consumos")] bool? p_extras_consumos = false, [FromQuery(Name = "extras_productos")] bool? p_extras_productos = false)
    {
       // Compruebo que el modelo sea correcto.
       if(!ModelState.IsValid)
@@ -284,7 +284,7 @@ public class ActividadesController: ControllerBase
    [ProducesResponseType(statusCode: StatusCodes.Status200OK, Type = typeof(ActividadesCargasDameListaOkCarga[]))]
    [ValidacionDeModelo]
    [ApiExplorerSettings(IgnoreApi = true)]
-   public async Task<IActionResult> AccionActividadesCargasDameListaAsync([FromServices] IActividadesCargasDameLista p_casoDeUso, [FromRoute(Name = "actividad_cod"), Required] string p_actividad_cod, [FromQuery(Name = "agrupacion")] ActividadesCargasDameListaAgrupacion? p_agrupacion, [FromQuery(Name = "filtros")] string? p_filtros, [FromQuery(Name = "orden")] string? p_orden, [FromQuery(Name = "pagina")] int? p_pagina = 1, [FromQuery(Name = "elementos")] int? p_elementos = null)
+   public async Task<IActionResult> AccionActividadesCargasDameListaAsync([FromServices] IActividadesCargasDameLista p_casoDeUso, [FromRoute(Name = "actividad_cod"), Required] string p_actividad_cod, [FromQuery(Name = "agrupacion")] ActividadesCargasDameListaAgrupacion? p_agrupacion, [FromQuery(Name = "filtros")] string p_filtros, [FromQuery(Name = "orden")] string p_orden, [FromQuery(Name = "pagina")] int? p_pagina = 1, [FromQuery(Name = "elementos")] int? p_elementos = null)
    {
       // Compruebo que el modelo sea correcto.
       if(!ModelState.IsValid)
@@ -335,7 +335,7 @@ public class ActividadesController: ControllerBase
    [ProducesResponseType(statusCode: StatusCodes.Status200OK, Type = typeof(ActividadesRecursosDameListaOkRecurso[]))]
    [ValidacionDeModelo]
    [ApiExplorerSettings(IgnoreApi = true)]
-   public async Task<IActionResult> AccionActividadesRecursosDameListaAsync([FromServices] IActividadesRecursosDameLista p_casoDeUso, [FromRoute(Name = "actividad_cod"), Required] string p_actividad_cod, [FromQuery(Name = "filtros")] string? p_filtros, [FromQuery(Name = "orden")] string? p_orden, [FromQuery(Name = "pagina")] int? p_pagina = 1, [FromQuery(Name = "elementos")] int? p_elementos = null)
+   public async Task<IActionResult> AccionActividadesRecursosDameListaAsync([FromServices] IActividadesRecursosDameLista p_casoDeUso, [FromRoute(Name = "actividad_cod"), Required] string p_actividad_cod, [FromQuery(Name = "filtros")] string p_filtros, [FromQuery(Name = "orden")] string p_orden, [FromQuery(Name = "pagina")] int? p_pagina = 1, [FromQuery(Name = "elementos")] int? p_elementos = null)
    {
       // Compruebo que el modelo sea correcto.
       if(!ModelState.IsValid)
@@ -545,7 +545,7 @@ public class ActividadesController: ControllerBase
    [ProducesResponseType(statusCode: StatusCodes.Status200OK, Type = typeof(ActividadesSubtareasDameListaOkSubtarea[]))]
    [ValidacionDeModelo]
    [ApiExplorerSettings(IgnoreApi = true)]
-   public async Task<IActionResult> AccionActividadesSubtareasDameListaAsync([FromServices] IActividadesSubtareasDameLista p_casoDeUso, [FromRoute(Name = "actividad_cod"), Required] string p_actividad_cod, [FromQuery(Name = "filtros")] string? p_filtros, [FromQuery(Name = "orden")] string? p_orden, [FromQuery(Name = "pagina")] int? p_pagina = 1, [FromQuery(Name = "elementos")] int? p_elementos = null)
+   public async Task<IActionResult> AccionActividadesSubtareasDameListaAsync([FromServices] IActividadesSubtareasDameLista p_casoDeUso, [FromRoute(Name = "actividad_cod"), Required] string p_actividad_cod, [FromQuery(Name = "filtros")] string p_filtros, [FromQuery(Name = "orden")] string p_orden, [FromQuery(Name = "pagina")] int? p_pagina = 1, [FromQuery(Name = "elementos")] int? p_elementos = null)
    {
       // Compruebo que el modelo sea correcto.
       if(!ModelState.IsValid)
