@@ -58,8 +58,8 @@ namespace Dalrazo.Planner.Api.Controladores.Escenarios
             // The arguments are named so that reordering the use case's parameters of the same
             // types cannot silently swap page and size.
             var v_resultado = await p_casoDeUso.EjecutaAsync(p_planificacion_cod: p_planificacion_cod, p_filtros: p_filtros, p_orden: p_orden, p_pagina: p_pagina, p_elementos: p_elementos);
-            // Each domain item is mapped to the reduced list model, which has only code, planning
-            // code and name. An empty result gives an empty JSON array, not 404.
+            // Each domain item is mapped to the list model. An empty result gives an empty JSON
+            // array, not 404.
             return Ok(v_resultado.Select(v_resultado_sub => Extensiones.AModeloDeRespuesta(v_resultado_sub)).ToArray());
         }
 
