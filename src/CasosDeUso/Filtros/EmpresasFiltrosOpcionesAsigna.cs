@@ -24,4 +24,5 @@ public class EmpresasFiltrosOpcionesAsigna : IEmpresasFiltrosOpcionesAsigna
     internal static IEmpresasFiltrosOpcionesAsigna.Opcion AResultado(EmpresaFiltroOpcion p_opcion)
     {
         return new IEmpresasFiltrosOpcionesAsigna.Opcion(p_opcion.N_opcion, p_opcion.Campos.Select(v_campo => new IEmpresasFiltrosOpcionesAsigna.Opcion.Campo(v_campo.Valor, v_campo.Nombre)).ToArray());
-    }}
+    }
+}

@@ -32,4 +32,5 @@ public class EmpresasFiltrosOpcionesCrea : IEmpresasFiltrosOpcionesCrea
     internal static IEmpresasFiltrosOpcionesCrea.Opcion AResultado(EmpresaFiltroOpcion p_opcion)
     {
         return new IEmpresasFiltrosOpcionesCrea.Opcion(p_opcion.N_opcion, p_opcion.Campos.Select(v_campo => new IEmpresasFiltrosOpcionesCrea.Opcion.Campo(v_campo.Valor, v_campo.Nombre)).ToArray());
-    }}
+    }
+}

@@ -22,4 +22,5 @@ public class EmpresasFiltrosOpcionesDameFicha : IEmpresasFiltrosOpcionesDameFich
     internal static IEmpresasFiltrosOpcionesDameFicha.Opcion AResultado(EmpresaFiltroOpcion p_opcion)
     {
         return new IEmpresasFiltrosOpcionesDameFicha.Opcion(p_opcion.N_opcion, p_opcion.Campos.Select(v_campo => new IEmpresasFiltrosOpcionesDameFicha.Opcion.Campo(v_campo.Valor, v_campo.Nombre)).ToArray());
-    }}
+    }
+}

@@ -28,4 +28,5 @@ public class EmpresasFiltrosOpcionesDameLista : IEmpresasFiltrosOpcionesDameList
     internal static IEmpresasFiltrosOpcionesDameLista.Opcion AResultado(EmpresaFiltroOpcion p_opcion)
     {
         return new IEmpresasFiltrosOpcionesDameLista.Opcion(p_opcion.N_opcion, p_opcion.Campos.Select(v_campo => new IEmpresasFiltrosOpcionesDameLista.Opcion.Campo(v_campo.Valor, v_campo.Nombre)).ToArray());
-    }}
+    }
+}

@@ -44,4 +44,5 @@ public class EmpresasFiltrosOpcionesModifica : IEmpresasFiltrosOpcionesModifica
     internal static IEmpresasFiltrosOpcionesModifica.Opcion AResultado(EmpresaFiltroOpcion p_opcion)
     {
         return new IEmpresasFiltrosOpcionesModifica.Opcion(p_opcion.N_opcion, p_opcion.Campos.Select(v_campo => new IEmpresasFiltrosOpcionesModifica.Opcion.Campo(v_campo.Valor, v_campo.Nombre)).ToArray());
-    }}
+    }
+}

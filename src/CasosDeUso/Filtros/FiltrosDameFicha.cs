@@ -25,4 +25,5 @@ public class FiltrosDameFicha : IFiltrosDameFicha
             Enum.Parse<IFiltrosDameFicha.Filtro.FiltroTipo_valores>(p_filtro.Tipo_valores), p_filtro.Cantidad_min, p_filtro.Cantidad_max, p_filtro.Repetible,
             p_filtro.Campos.Select(v_campo => new IFiltrosDameFicha.Filtro.Campo(v_campo.Nombre, v_campo.Etiqueta, v_campo.Nullable, Enum.Parse<IFiltrosDameFicha.Filtro.Campo.CampoTipo>(v_campo.Tipo),
                 v_campo.Longitud_min, v_campo.Longitud_max, v_campo.Precision, v_campo.Valor_min, v_campo.Valor_max, v_campo.Patron)).ToArray());
-    }}
+    }
+}

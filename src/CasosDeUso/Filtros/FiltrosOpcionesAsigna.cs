@@ -24,4 +24,5 @@ public class FiltrosOpcionesAsigna : IFiltrosOpcionesAsigna
     internal static IFiltrosOpcionesAsigna.Opcion AResultado(FiltroOpcion p_opcion)
     {
         return new IFiltrosOpcionesAsigna.Opcion(p_opcion.N_opcion, p_opcion.Campos.Select(v_campo => new IFiltrosOpcionesAsigna.Opcion.Campo(v_campo.Valor, v_campo.Nombre)).ToArray());
-    }}
+    }
+}

@@ -30,4 +30,5 @@ public class FiltrosOpcionesCrea : IFiltrosOpcionesCrea
     internal static IFiltrosOpcionesCrea.Opcion AResultado(FiltroOpcion p_opcion)
     {
         return new IFiltrosOpcionesCrea.Opcion(p_opcion.N_opcion, p_opcion.Campos.Select(v_campo => new IFiltrosOpcionesCrea.Opcion.Campo(v_campo.Valor, v_campo.Nombre)).ToArray());
-    }}
+    }
+}

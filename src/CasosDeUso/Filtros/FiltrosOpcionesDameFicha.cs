@@ -22,4 +22,5 @@ public class FiltrosOpcionesDameFicha : IFiltrosOpcionesDameFicha
     internal static IFiltrosOpcionesDameFicha.Opcion AResultado(FiltroOpcion p_opcion)
     {
         return new IFiltrosOpcionesDameFicha.Opcion(p_opcion.N_opcion, p_opcion.Campos.Select(v_campo => new IFiltrosOpcionesDameFicha.Opcion.Campo(v_campo.Valor, v_campo.Nombre)).ToArray());
-    }}
+    }
+}

@@ -28,4 +28,5 @@ public class FiltrosOpcionesDameLista : IFiltrosOpcionesDameLista
     internal static IFiltrosOpcionesDameLista.Opcion AResultado(FiltroOpcion p_opcion)
     {
         return new IFiltrosOpcionesDameLista.Opcion(p_opcion.N_opcion, p_opcion.Campos.Select(v_campo => new IFiltrosOpcionesDameLista.Opcion.Campo(v_campo.Valor, v_campo.Nombre)).ToArray());
-    }}
+    }
+}

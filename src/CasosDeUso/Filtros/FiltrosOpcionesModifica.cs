@@ -44,4 +44,5 @@ public class FiltrosOpcionesModifica : IFiltrosOpcionesModifica
     internal static IFiltrosOpcionesModifica.Opcion AResultado(FiltroOpcion p_opcion)
     {
         return new IFiltrosOpcionesModifica.Opcion(p_opcion.N_opcion, p_opcion.Campos.Select(v_campo => new IFiltrosOpcionesModifica.Opcion.Campo(v_campo.Valor, v_campo.Nombre)).ToArray());
-    }}
+    }
+}
