@@ -27,20 +27,19 @@ public class ActividadesTests : IClassFixture<Programa>
     /// </summary>
     private async Task<Plan> CreaPlanAsync()
     {
-        string v_configuracion = await CodAsync("/configuraciones", new { Nombre = "Conf", Modo_cod = "ADELANTE", Reglas_cod = new[] { "CAPACIDAD" }, Particion = true, Semana = "Lunes" });
-        string v_cat_tarea = await CodAsync($"/configuraciones/{v_configuracion}/categorias", new { Nombre = "Pedidos", Tipo = "Tarea", Grupal = false });
-        string v_cat_recurso = await CodAsync($"/configuraciones/{v_configuracion}/categorias", new { Nombre = "Máquinas", Tipo = "Recurso", Grupal = false });
-        string v_cat_grupo = await CodAsync($"/configuraciones/{v_configuracion}/categorias", new { Nombre = "Familias", Tipo = "Tarea", Grupal = true });
-        string v_preparacion = await CodAsync($"/configuraciones/{v_configuracion}/subtareas", new { Nombre = "Preparación", Ajustable = true, Tipo = "Inicial" });
-        string v_corte = await CodAsync($"/configuraciones/{v_configuracion}/subtareas", new { Nombre = "Corte", Ajustable = false, Tipo = "Unica" });
-        string v_empresa = await CodAsync("/empresas", new { Nombre = "Empresa", Configuracion_cod = v_configuracion });
-        string v_plan = await CodAsync($"/empresas/{v_empresa}/planificaciones", new { Nombre = "Enero", Inicio = "2026-01-05", Fin = "2026-01-31", Filtros = Array.Empty<object>() });
-        string v_torno = await CodAsync($"/planificaciones/{v_plan}/recursos", new { Nombre = "Torno", Categoria_cod = v_cat_recurso });
-        string v_fresa = await CodAsync($"/planificaciones/{v_plan}/recursos", new { Nombre = "Fresa", Categoria_cod = v_cat_recurso });
-        string v_acero = await CodAsync($"/planificaciones/{v_plan}/articulos", new { Nombre = "Acero", Unidad = "kg" });
-        string v_t1 = await CodAsync($"/planificaciones/{v_plan}/tareas", new { Nombre = "Eje", Categoria_cod = v_cat_tarea, Creacion = "2026-01-01T00:00:00", Plazo = "2026-01-20T00:00:00", Subcontratada = false });
-        string v_t2 = await CodAsync($"/planificaciones/{v_plan}/tareas", new { Nombre = "Rueda", Categoria_cod = v_cat_tarea, Creacion = "2026-01-01T00:00:00", Plazo = "2026-01-05T02:00:00", Subcontratada = false });
-        string v_grupo = await CodAsync($"/planificaciones/{v_plan}/grupos", new { Nombre = "Ejes", Categoria_cod = v_cat_grupo });
+        string v_configuracion = await _cliente.CreaAsync("/configuraciones", new { Nombre = "Conf", Modo_cod = "ADELANTE", Reglas_cod = new[] { "CAPACIDAD" }, Particion = true, Semana = "Lunes" });
+        string v_cat_tarea = await _cliente.CreaCategoriaAsync(v_configuracion, "Pedidos", "Tarea");
+        string v_cat_recurso = await _cliente.CreaCategoriaAsync(v_configuracion, "Máquinas", "Recurso");
+        string v_cat_grupo = await _cliente.CreaCategoriaAsync(v_configuracion, "Familias", "Tarea", true);
+        string v_preparacion = await _cliente.CreaAsync($"/configuraciones/{v_configuracion}/subtareas", new { Nombre = "Preparación", Ajustable = true, Tipo = "Inicial" });
+        string v_corte = await _cliente.CreaAsync($"/configuraciones/{v_configuracion}/subtareas", new { Nombre = "Corte", Ajustable = false, Tipo = "Unica" });
+        string v_plan = await _cliente.CreaEmpresaYPlanificacionAsync(v_configuracion, "2026-01-05", "2026-01-31");
+        string v_torno = await _cliente.CreaAsync($"/planificaciones/{v_plan}/recursos", new { Nombre = "Torno", Categoria_cod = v_cat_recurso });
+        string v_fresa = await _cliente.CreaAsync($"/planificaciones/{v_plan}/recursos", new { Nombre = "Fresa", Categoria_cod = v_cat_recurso });
+        string v_acero = await _cliente.CreaAsync($"/planificaciones/{v_plan}/articulos", new { Nombre = "Acero", Unidad = "kg" });
+        string v_t1 = await _cliente.CreaAsync($"/planificaciones/{v_plan}/tareas", new { Nombre = "Eje", Categoria_cod = v_cat_tarea, Creacion = "2026-01-01T00:00:00", Plazo = "2026-01-20T00:00:00", Subcontratada = false });
+        string v_t2 = await _cliente.CreaAsync($"/planificaciones/{v_plan}/tareas", new { Nombre = "Rueda", Categoria_cod = v_cat_tarea, Creacion = "2026-01-01T00:00:00", Plazo = "2026-01-05T02:00:00", Subcontratada = false });
+        string v_grupo = await _cliente.CreaAsync($"/planificaciones/{v_plan}/grupos", new { Nombre = "Ejes", Categoria_cod = v_cat_grupo });
         var v_datos = new
         {
             Tareas = new Dictionary<string, object>
@@ -61,10 +60,8 @@ public class ActividadesTests : IClassFixture<Programa>
             Recursos = new[] { v_torno, v_fresa }.ToDictionary(v_r => v_r, v_r => (object)new { Capacidades = new[] { new { Inicio = "2026-01-05T00:00:00", Fin = "2026-01-10T00:00:00", Tiempo = 7200 } } }),
             Grupos = new Dictionary<string, object> { [v_grupo] = new { Tareas_cod = new[] { v_t1 } } }
         };
-        File.WriteAllText(_programa.Produccion, JsonSerializer.Serialize(new Dictionary<string, object> { [v_plan] = v_datos }));
-        HttpResponseMessage v_recarga = await _cliente.PostAsync($"/planificaciones/{v_plan}/recarga", null);
-        Assert.True(v_recarga.IsSuccessStatusCode, $"{(int)v_recarga.StatusCode}: {await v_recarga.Content.ReadAsStringAsync()}");
-        string v_escenario = await CodAsync($"/planificaciones/{v_plan}/escenarios", new { Nombre = "Base" });
+        await _cliente.RecargaAsync(_programa, v_plan, v_datos);
+        string v_escenario = await _cliente.CreaAsync($"/planificaciones/{v_plan}/escenarios", new { Nombre = "Base" });
         await (await _cliente.PostAsync($"/escenarios/{v_escenario}/replanifica", null)).LeeAsync(202);
         JsonElement[] v_actividades = await EsperaActividadesAsync(v_escenario, p_actividades => p_actividades.Length == 2);
         return new Plan(v_configuracion, v_plan, v_escenario, v_cat_tarea, v_preparacion, v_corte, v_torno, v_fresa, v_grupo, v_t1, v_t2,
@@ -73,11 +70,6 @@ public class ActividadesTests : IClassFixture<Programa>
     }
 
     private record Plan(string Configuracion, string Cod, string Escenario, string Cat_tarea, string Preparacion, string Corte, string Torno, string Fresa, string Grupo, string T1, string T2, string A1, string A2);
-
-    private async Task<string> CodAsync(string p_ruta, object p_cuerpo)
-    {
-        return (await (await _cliente.PostAsJsonAsync(p_ruta, p_cuerpo)).LeeAsync(201)).GetProperty("Cod").GetString()!;
-    }
 
     /// <summary>
     /// Lee las actividades del escenario, ya planificado, hasta que cumplen p_cumple (unos 5 s como mucho).
@@ -99,11 +91,6 @@ public class ActividadesTests : IClassFixture<Programa>
         return await (await _cliente.GetAsync($"/actividades/{p_actividad}?{p_extras}")).LeeAsync();
     }
 
-    private static string[] Textos(JsonElement p_lista, string p_campo)
-    {
-        return p_lista.EnumerateArray().Select(v_e => v_e.GetProperty(p_campo).ToString()).ToArray();
-    }
-
     private static decimal[] Tiempos(JsonElement p_lista)
     {
         return p_lista.EnumerateArray().Select(v_e => v_e.GetProperty("Tiempo").GetDecimal()).ToArray();
@@ -115,7 +102,7 @@ public class ActividadesTests : IClassFixture<Programa>
         Plan v_plan = await CreaPlanAsync();
         string v_ruta = $"/escenarios/{v_plan.Escenario}/actividades";
         JsonElement v_lista = await (await _cliente.GetAsync($"{v_ruta}?orden=-Inicio")).LeeAsync();
-        Assert.Equal([v_plan.A2, v_plan.A1], Textos(v_lista, "Cod"));
+        Assert.Equal([v_plan.A2, v_plan.A1], v_lista.Textos());
         Assert.All(v_lista.EnumerateArray(), v_a => Assert.Equal(JsonValueKind.Null, v_a.GetProperty("Tarea").ValueKind));
         Assert.Equal(v_plan.A1, Assert.Single((await (await _cliente.GetAsync($"{v_ruta}?filtros=Tiempo>=1000")).LeeAsync()).EnumerateArray()).GetProperty("Cod").GetString());
         Assert.Equal(v_plan.A2, Assert.Single((await (await _cliente.GetAsync($"{v_ruta}?orden=Inicio&pagina=2&elementos=1")).LeeAsync()).EnumerateArray()).GetProperty("Cod").GetString());
@@ -124,11 +111,11 @@ public class ActividadesTests : IClassFixture<Programa>
         JsonElement v_a1 = v_todo[0], v_a2 = v_todo[1];
         Assert.Equal("Eje", v_a1.GetProperty("Tarea").GetProperty("Nombre").GetString());
         Assert.Equal("Pedidos", v_a1.GetProperty("Tarea").GetProperty("Categoria_nom").GetString());
-        Assert.Equal([v_plan.Grupo], Textos(v_a1.GetProperty("Grupos_tareas"), "Cod"));
-        Assert.Equal(["Torno"], Textos(v_a1.GetProperty("Recursos"), "Recurso_nom"));
-        Assert.Equal([v_plan.T2], Textos(v_a1.GetProperty("Dependientes"), "Cod"));
-        Assert.Equal([v_plan.T1], Textos(v_a2.GetProperty("Dependencias"), "Cod"));
-        Assert.Equal(["Inicial", "Unica"], Textos(v_a1.GetProperty("Subtareas"), "Tipo"));
+        Assert.Equal([v_plan.Grupo], v_a1.GetProperty("Grupos_tareas").Textos());
+        Assert.Equal(["Torno"], v_a1.GetProperty("Recursos").Textos("Recurso_nom"));
+        Assert.Equal([v_plan.T2], v_a1.GetProperty("Dependientes").Textos());
+        Assert.Equal([v_plan.T1], v_a2.GetProperty("Dependencias").Textos());
+        Assert.Equal(["Inicial", "Unica"], v_a1.GetProperty("Subtareas").Textos("Tipo"));
         Assert.Equal([1440m, 360m], Tiempos(v_a1.GetProperty("Cargas")));
         JsonElement v_consumo = Assert.Single(v_a1.GetProperty("Consumos").EnumerateArray());
         Assert.Equal(("Acero", "kg", 2m), (v_consumo.GetProperty("Articulo_nom").GetString(), v_consumo.GetProperty("Articulo_uni").GetString(), v_consumo.GetProperty("Cantidad").GetDecimal()));
@@ -227,8 +214,8 @@ public class ActividadesTests : IClassFixture<Programa>
         Plan v_plan = await CreaPlanAsync();
         string v_ruta = $"/actividades/{v_plan.A1}/subtareas";
         JsonElement v_subtareas = await (await _cliente.GetAsync($"{v_ruta}?orden=Subtarea_nom")).LeeAsync();
-        Assert.Equal(["Corte", "Preparación"], Textos(v_subtareas, "Subtarea_nom"));
-        Assert.Equal(["False", "True"], Textos(v_subtareas, "Ajustable"));
+        Assert.Equal(["Corte", "Preparación"], v_subtareas.Textos("Subtarea_nom"));
+        Assert.Equal(["False", "True"], v_subtareas.Textos("Ajustable"));
         JsonElement v_preparacion = await (await _cliente.PutAsJsonAsync($"{v_ruta}/{v_plan.Preparacion}", new { Tiempo = 90 })).LeeAsync();
         Assert.Equal((90m, "Inicial"), (v_preparacion.GetProperty("Tiempo").GetDecimal(), v_preparacion.GetProperty("Tipo").GetString()));
         Assert.Equal(1830m, (await FichaAsync(v_plan.A1, "")).GetProperty("Tiempo").GetDecimal());

@@ -11,16 +11,6 @@ public class CategoriasTests : IClassFixture<Programa>
     public CategoriasTests(Programa p_programa) => _programa = p_programa;
 
     /// <summary>
-    /// Crea una configuración y devuelve su código.
-    /// </summary>
-    private static async Task<string> CreaConfiguracionAsync(HttpClient p_cliente)
-    {
-        var v_configuracion = await (await p_cliente.PostAsJsonAsync("/configuraciones",
-            new { Nombre = "Categorías", Modo_cod = "ADELANTE", Reglas_cod = new[] { "CAPACIDAD" }, Particion = false, Semana = "Lunes" })).LeeAsync(201);
-        return v_configuracion.GetProperty("Cod").GetString()!;
-    }
-
-    /// <summary>
     /// Crea una categoría y devuelve su cuerpo.
     /// </summary>
     private static async Task<JsonElement> CreaCategoriaAsync(HttpClient p_cliente, string p_configuracion_cod, string p_nombre, string p_tipo = "Tarea", bool p_grupal = false)
@@ -33,7 +23,7 @@ public class CategoriasTests : IClassFixture<Programa>
     public async Task CreaYDameFichaDanLaCategoria()
     {
         HttpClient v_cliente = _programa.Cliente();
-        string v_configuracion_cod = await CreaConfiguracionAsync(v_cliente);
+        string v_configuracion_cod = await v_cliente.CreaConfiguracionAsync("Categorías");
         var v_creada = await CreaCategoriaAsync(v_cliente, v_configuracion_cod, "Tornos", "Recurso", true);
         Assert.Equal("Recurso", v_creada.GetProperty("Tipo").GetString());
 
@@ -49,8 +39,8 @@ public class CategoriasTests : IClassFixture<Programa>
     public async Task DameListaDaSoloLasDeSuConfiguracionFiltradasYOrdenadas()
     {
         HttpClient v_cliente = _programa.Cliente();
-        string v_configuracion_cod = await CreaConfiguracionAsync(v_cliente);
-        string v_otra_cod = await CreaConfiguracionAsync(v_cliente);
+        string v_configuracion_cod = await v_cliente.CreaConfiguracionAsync("Categorías");
+        string v_otra_cod = await v_cliente.CreaConfiguracionAsync("Categorías");
         await CreaCategoriaAsync(v_cliente, v_configuracion_cod, "Prensas", "Recurso");
         await CreaCategoriaAsync(v_cliente, v_configuracion_cod, "Hornos", "Recurso");
         await CreaCategoriaAsync(v_cliente, v_configuracion_cod, "Montaje", "Tarea");
@@ -68,7 +58,7 @@ public class CategoriasTests : IClassFixture<Programa>
     public async Task AsignaSustituyeLaCategoria()
     {
         HttpClient v_cliente = _programa.Cliente();
-        string v_configuracion_cod = await CreaConfiguracionAsync(v_cliente);
+        string v_configuracion_cod = await v_cliente.CreaConfiguracionAsync("Categorías");
         string v_cod = (await CreaCategoriaAsync(v_cliente, v_configuracion_cod, "Antes")).GetProperty("Cod").GetString()!;
 
         var v_asignada = await (await v_cliente.PutAsJsonAsync($"/categorias/{v_cod}", new { Nombre = "Después", Tipo = "Recurso", Grupal = true })).LeeAsync();
@@ -86,7 +76,7 @@ public class CategoriasTests : IClassFixture<Programa>
     public async Task ModificaDevuelveLaCategoriaOLasOperacionesSegunAccept()
     {
         HttpClient v_cliente = _programa.Cliente();
-        string v_configuracion_cod = await CreaConfiguracionAsync(v_cliente);
+        string v_configuracion_cod = await v_cliente.CreaConfiguracionAsync("Categorías");
         string v_cod = (await CreaCategoriaAsync(v_cliente, v_configuracion_cod, "Parcheable")).GetProperty("Cod").GetString()!;
 
         var v_categoria = await (await v_cliente.PatchJsonAsync($"/categorias/{v_cod}", new object[]
@@ -112,7 +102,7 @@ public class CategoriasTests : IClassFixture<Programa>
     public async Task EliminaQuitaLaCategoria()
     {
         HttpClient v_cliente = _programa.Cliente();
-        string v_configuracion_cod = await CreaConfiguracionAsync(v_cliente);
+        string v_configuracion_cod = await v_cliente.CreaConfiguracionAsync("Categorías");
         string v_cod = (await CreaCategoriaAsync(v_cliente, v_configuracion_cod, "Efímera")).GetProperty("Cod").GetString()!;
 
         Assert.Equal(HttpStatusCode.NoContent, (await v_cliente.DeleteAsync($"/categorias/{v_cod}")).StatusCode);
@@ -143,7 +133,7 @@ public class CategoriasTests : IClassFixture<Programa>
     public async Task UnTipoNoListadoUnNombreLargoOUnCampoAjenoSon400YNoCambianNada(string p_metodo, string p_campo, string p_valor)
     {
         HttpClient v_cliente = _programa.Cliente();
-        string v_configuracion_cod = await CreaConfiguracionAsync(v_cliente);
+        string v_configuracion_cod = await v_cliente.CreaConfiguracionAsync("Categorías");
         string v_cod = (await CreaCategoriaAsync(v_cliente, v_configuracion_cod, "Intacta")).GetProperty("Cod").GetString()!;
         Dictionary<string, object> v_cuerpo = new() { ["Nombre"] = "Válida", ["Tipo"] = "Recurso", ["Grupal"] = true };
         v_cuerpo[p_campo.TrimStart('/')] = p_valor;

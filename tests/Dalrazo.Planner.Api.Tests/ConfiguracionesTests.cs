@@ -13,10 +13,9 @@ public class ConfiguracionesTests : IClassFixture<Programa>
     /// <summary>
     /// Crea una configuración y devuelve su código.
     /// </summary>
-    private async Task<string> CreaAsync(HttpClient p_cliente, string p_nombre, string p_modo = "ADELANTE", string[]? p_reglas = null, string p_semana = "Lunes")
+    private Task<string> CreaAsync(HttpClient p_cliente, string p_nombre, string p_modo = "ADELANTE", string[]? p_reglas = null, string p_semana = "Lunes")
     {
-        var v_creada = await (await p_cliente.PostAsJsonAsync("/configuraciones", new { Nombre = p_nombre, Modo_cod = p_modo, Reglas_cod = p_reglas ?? ["CAPACIDAD"], Particion = true, Semana = p_semana })).LeeAsync(201);
-        return v_creada.GetProperty("Cod").GetString()!;
+        return p_cliente.CreaAsync("/configuraciones", new { Nombre = p_nombre, Modo_cod = p_modo, Reglas_cod = p_reglas ?? ["CAPACIDAD"], Particion = true, Semana = p_semana });
     }
 
     [Fact]

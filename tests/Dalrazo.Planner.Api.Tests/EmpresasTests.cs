@@ -11,16 +11,6 @@ public class EmpresasTests : IClassFixture<Programa>
     public EmpresasTests(Programa p_programa) => _programa = p_programa;
 
     /// <summary>
-    /// Crea una configuración y devuelve su código.
-    /// </summary>
-    private async Task<string> CreaConfiguracionAsync(HttpClient p_cliente, string p_nombre)
-    {
-        var v_configuracion = await (await p_cliente.PostAsJsonAsync("/configuraciones",
-            new { Nombre = p_nombre, Modo_cod = "ADELANTE", Reglas_cod = new[] { "CAPACIDAD" }, Particion = false, Semana = "Lunes" })).LeeAsync(201);
-        return v_configuracion.GetProperty("Cod").GetString()!;
-    }
-
-    /// <summary>
     /// Crea una empresa y devuelve su cuerpo.
     /// </summary>
     private static async Task<JsonElement> CreaEmpresaAsync(HttpClient p_cliente, string p_nombre, string p_configuracion_cod)
@@ -33,7 +23,7 @@ public class EmpresasTests : IClassFixture<Programa>
     public async Task CreaYDameFichaDanLaEmpresaConElNombreDeSuConfiguracion()
     {
         HttpClient v_cliente = _programa.Cliente();
-        string v_configuracion_cod = await CreaConfiguracionAsync(v_cliente, "Taller");
+        string v_configuracion_cod = await v_cliente.CreaConfiguracionAsync("Taller");
         var v_creada = await CreaEmpresaAsync(v_cliente, "Metales Norte", v_configuracion_cod);
         Assert.Equal("Taller", v_creada.GetProperty("Configuracion_nom").GetString());
 
@@ -48,7 +38,7 @@ public class EmpresasTests : IClassFixture<Programa>
     public async Task CreaSinDatosExtraLosDejaNulos()
     {
         HttpClient v_cliente = _programa.Cliente();
-        string v_configuracion_cod = await CreaConfiguracionAsync(v_cliente, "Sin datos");
+        string v_configuracion_cod = await v_cliente.CreaConfiguracionAsync("Sin datos");
         var v_creada = await (await v_cliente.PostAsJsonAsync("/empresas", new { Nombre = "Sin datos", Configuracion_cod = v_configuracion_cod })).LeeAsync(201);
         Assert.Equal(JsonValueKind.Null, v_creada.GetProperty("Datos_extra").ValueKind);
     }
@@ -57,7 +47,7 @@ public class EmpresasTests : IClassFixture<Programa>
     public async Task DameListaFiltraOrdenaYPagina()
     {
         HttpClient v_cliente = _programa.Cliente();
-        string v_configuracion_cod = await CreaConfiguracionAsync(v_cliente, "Listas");
+        string v_configuracion_cod = await v_cliente.CreaConfiguracionAsync("Listas");
         await CreaEmpresaAsync(v_cliente, "Lista B", v_configuracion_cod);
         await CreaEmpresaAsync(v_cliente, "Lista A", v_configuracion_cod);
 
@@ -74,8 +64,8 @@ public class EmpresasTests : IClassFixture<Programa>
     public async Task AsignaSustituyeNombreConfiguracionYDatos()
     {
         HttpClient v_cliente = _programa.Cliente();
-        string v_configuracion_cod = await CreaConfiguracionAsync(v_cliente, "Primera");
-        string v_otra_cod = await CreaConfiguracionAsync(v_cliente, "Segunda");
+        string v_configuracion_cod = await v_cliente.CreaConfiguracionAsync("Primera");
+        string v_otra_cod = await v_cliente.CreaConfiguracionAsync("Segunda");
         string v_cod = (await CreaEmpresaAsync(v_cliente, "Antes", v_configuracion_cod)).GetProperty("Cod").GetString()!;
 
         var v_asignada = await (await v_cliente.PutAsJsonAsync($"/empresas/{v_cod}", new { Nombre = "Después", Configuracion_cod = v_otra_cod })).LeeAsync();
@@ -91,8 +81,8 @@ public class EmpresasTests : IClassFixture<Programa>
     public async Task ModificaDevuelveLaEmpresaOLasOperacionesSegunAccept()
     {
         HttpClient v_cliente = _programa.Cliente();
-        string v_configuracion_cod = await CreaConfiguracionAsync(v_cliente, "Parches");
-        string v_otra_cod = await CreaConfiguracionAsync(v_cliente, "Parches 2");
+        string v_configuracion_cod = await v_cliente.CreaConfiguracionAsync("Parches");
+        string v_otra_cod = await v_cliente.CreaConfiguracionAsync("Parches 2");
         string v_cod = (await CreaEmpresaAsync(v_cliente, "Parcheable", v_configuracion_cod)).GetProperty("Cod").GetString()!;
 
         var v_empresa = await (await v_cliente.PatchJsonAsync($"/empresas/{v_cod}", new object[]
@@ -118,7 +108,7 @@ public class EmpresasTests : IClassFixture<Programa>
     public async Task EliminaQuitaLaEmpresa()
     {
         HttpClient v_cliente = _programa.Cliente();
-        string v_configuracion_cod = await CreaConfiguracionAsync(v_cliente, "Eliminar");
+        string v_configuracion_cod = await v_cliente.CreaConfiguracionAsync("Eliminar");
         string v_cod = (await CreaEmpresaAsync(v_cliente, "Efímera", v_configuracion_cod)).GetProperty("Cod").GetString()!;
 
         Assert.Equal(HttpStatusCode.NoContent, (await v_cliente.DeleteAsync($"/empresas/{v_cod}")).StatusCode);
@@ -131,7 +121,7 @@ public class EmpresasTests : IClassFixture<Programa>
     {
         HttpClient v_ana = _programa.Cliente("ana");
         HttpClient v_luis = _programa.Cliente("luis");
-        string v_configuracion_cod = await CreaConfiguracionAsync(v_ana, "Usuarios");
+        string v_configuracion_cod = await v_ana.CreaConfiguracionAsync("Usuarios");
         string v_de_ana = (await CreaEmpresaAsync(v_ana, "De Ana", v_configuracion_cod)).GetProperty("Cod").GetString()!;
         string v_de_luis = (await CreaEmpresaAsync(v_luis, "De Luis", v_configuracion_cod)).GetProperty("Cod").GetString()!;
 
@@ -150,7 +140,7 @@ public class EmpresasTests : IClassFixture<Programa>
     public async Task UnaEmpresaDesconocidaEs404()
     {
         HttpClient v_cliente = _programa.Cliente();
-        string v_configuracion_cod = await CreaConfiguracionAsync(v_cliente, "Desconocida");
+        string v_configuracion_cod = await v_cliente.CreaConfiguracionAsync("Desconocida");
         await (await v_cliente.GetAsync("/empresas/no-existe")).LeeAsync(404);
         await (await v_cliente.PutAsJsonAsync("/empresas/no-existe", new { Nombre = "X", Configuracion_cod = v_configuracion_cod })).LeeAsync(404);
         await (await v_cliente.PatchJsonAsync("/empresas/no-existe", new object[] { new { op = "replace", path = "/Nombre", value = "X" } })).LeeAsync(404);
@@ -168,7 +158,7 @@ public class EmpresasTests : IClassFixture<Programa>
     public async Task UnNombreLargoUnaConfiguracionDesconocidaOUnParcheInvalidoSon400YNoCambianNada(string p_metodo, string p_op, string p_campo, string? p_valor)
     {
         HttpClient v_cliente = _programa.Cliente();
-        string v_configuracion_cod = await CreaConfiguracionAsync(v_cliente, "Errores");
+        string v_configuracion_cod = await v_cliente.CreaConfiguracionAsync("Errores");
         string v_cod = (await CreaEmpresaAsync(v_cliente, "Intacta", v_configuracion_cod)).GetProperty("Cod").GetString()!;
         Dictionary<string, string?> v_cuerpo = new() { ["Nombre"] = "Válida", ["Configuracion_cod"] = v_configuracion_cod };
         v_cuerpo[p_campo.TrimStart('/')] = p_valor;

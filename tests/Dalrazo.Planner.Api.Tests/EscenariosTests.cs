@@ -25,13 +25,12 @@ public class EscenariosTests : IClassFixture<Programa>
     /// </summary>
     private async Task<Plan> CreaPlanAsync(string p_modo = "ATRAS", decimal p_capacidad = 480)
     {
-        string v_configuracion = await CodAsync("/configuraciones", new { Nombre = "Conf", Modo_cod = p_modo, Reglas_cod = new[] { "DEPENDENCIAS" }, Particion = false, Semana = "Lunes" });
-        string v_cat_tarea = await CodAsync($"/configuraciones/{v_configuracion}/categorias", new { Nombre = "Pedidos", Tipo = "Tarea", Grupal = false });
-        string v_cat_recurso = await CodAsync($"/configuraciones/{v_configuracion}/categorias", new { Nombre = "Máquinas", Tipo = "Recurso", Grupal = false });
-        string v_empresa = await CodAsync("/empresas", new { Nombre = "Empresa", Configuracion_cod = v_configuracion });
-        string v_plan = await CodAsync($"/empresas/{v_empresa}/planificaciones", new { Nombre = "Enero", Inicio = "2026-01-05", Fin = "2026-01-31", Filtros = Array.Empty<object>() });
-        string v_r1 = await CodAsync($"/planificaciones/{v_plan}/recursos", new { Nombre = "Torno", Categoria_cod = v_cat_recurso });
-        string v_r2 = await CodAsync($"/planificaciones/{v_plan}/recursos", new { Nombre = "Fresa", Categoria_cod = v_cat_recurso });
+        string v_configuracion = await _cliente.CreaAsync("/configuraciones", new { Nombre = "Conf", Modo_cod = p_modo, Reglas_cod = new[] { "DEPENDENCIAS" }, Particion = false, Semana = "Lunes" });
+        string v_cat_tarea = await _cliente.CreaCategoriaAsync(v_configuracion, "Pedidos", "Tarea");
+        string v_cat_recurso = await _cliente.CreaCategoriaAsync(v_configuracion, "Máquinas", "Recurso");
+        string v_plan = await _cliente.CreaEmpresaYPlanificacionAsync(v_configuracion, "2026-01-05", "2026-01-31");
+        string v_r1 = await _cliente.CreaAsync($"/planificaciones/{v_plan}/recursos", new { Nombre = "Torno", Categoria_cod = v_cat_recurso });
+        string v_r2 = await _cliente.CreaAsync($"/planificaciones/{v_plan}/recursos", new { Nombre = "Fresa", Categoria_cod = v_cat_recurso });
         string v_t1 = await CreaTareaAsync(v_plan, v_cat_tarea, "Corte", "2026-01-20T00:00:00");
         string v_t2 = await CreaTareaAsync(v_plan, v_cat_tarea, "Pulido", "2026-01-05T02:00:00");
         string v_t3 = await CreaTareaAsync(v_plan, v_cat_tarea, "Pintura", null);
@@ -48,7 +47,7 @@ public class EscenariosTests : IClassFixture<Programa>
                 [v_r1] = new { Capacidades = new[] { new { Inicio = "2026-01-05T08:00:00", Fin = "2026-01-05T16:00:00", Tiempo = p_capacidad } } }
             }
         };
-        await RecargaAsync(v_plan, v_datos);
+        await _cliente.RecargaAsync(_programa, v_plan, v_datos);
         return new Plan(v_plan, v_cat_tarea, v_r1, v_r2, v_t1, v_t2, v_t3);
     }
 
@@ -61,28 +60,12 @@ public class EscenariosTests : IClassFixture<Programa>
 
     private Task<string> CreaTareaAsync(string p_plan, string p_categoria, string p_nombre, string? p_plazo)
     {
-        return CodAsync($"/planificaciones/{p_plan}/tareas", new { Nombre = p_nombre, Categoria_cod = p_categoria, Creacion = "2026-01-01T00:00:00", Plazo = p_plazo, Subcontratada = false });
-    }
-
-    private async Task<string> CodAsync(string p_ruta, object p_cuerpo)
-    {
-        JsonElement v_creado = await (await _cliente.PostAsJsonAsync(p_ruta, p_cuerpo)).LeeAsync(201);
-        return v_creado.GetProperty("Cod").GetString()!;
-    }
-
-    /// <summary>
-    /// Escribe el fichero del sistema de producción con los datos de la planificación y la recarga.
-    /// </summary>
-    private async Task RecargaAsync(string p_plan, object p_datos)
-    {
-        File.WriteAllText(_programa.Produccion, JsonSerializer.Serialize(new Dictionary<string, object> { [p_plan] = p_datos }));
-        HttpResponseMessage v_respuesta = await _cliente.PostAsync($"/planificaciones/{p_plan}/recarga", null);
-        Assert.True(v_respuesta.IsSuccessStatusCode, $"{(int)v_respuesta.StatusCode}: {await v_respuesta.Content.ReadAsStringAsync()}");
+        return _cliente.CreaAsync($"/planificaciones/{p_plan}/tareas", new { Nombre = p_nombre, Categoria_cod = p_categoria, Creacion = "2026-01-01T00:00:00", Plazo = p_plazo, Subcontratada = false });
     }
 
     private Task<string> CreaEscenarioAsync(string p_plan, string p_nombre = "Base", string? p_origen = null)
     {
-        return CodAsync($"/planificaciones/{p_plan}/escenarios" + (p_origen == null ? "" : $"?escenario_cod={p_origen}"), new { Nombre = p_nombre });
+        return _cliente.CreaAsync($"/planificaciones/{p_plan}/escenarios" + (p_origen == null ? "" : $"?escenario_cod={p_origen}"), new { Nombre = p_nombre });
     }
 
     /// <summary>
@@ -288,7 +271,7 @@ public class EscenariosTests : IClassFixture<Programa>
     {
         Plan v_plan = await CreaPlanAsync();
         string v_t4 = await CreaTareaAsync(v_plan.Cod, v_plan.Cat_tarea, "Larga", null);
-        await RecargaAsync(v_plan.Cod, new
+        await _cliente.RecargaAsync(_programa, v_plan.Cod, new
         {
             Tareas = new Dictionary<string, object> { [v_t4] = new { Recursos = new[] { Necesidad(1, null, v_plan.R1) }, Subtareas = new[] { new { Subtarea_cod = "S1", Tiempo = 1500 } } } }
         });
@@ -364,7 +347,7 @@ public class EscenariosTests : IClassFixture<Programa>
         Assert.False(string.IsNullOrEmpty(v_aviso.GetProperty("Solucion").GetString()));
 
         // Replanificar sustituye los avisos: con capacidad de sobra no hay sobrecarga.
-        await RecargaAsync(v_plan.Cod, new { Recursos = new Dictionary<string, object> { [v_plan.R1] = new { Capacidades = new[] { new { Inicio = "2026-01-05T08:00:00", Fin = "2026-01-05T16:00:00", Tiempo = 480 } } } } });
+        await _cliente.RecargaAsync(_programa, v_plan.Cod, new { Recursos = new Dictionary<string, object> { [v_plan.R1] = new { Capacidades = new[] { new { Inicio = "2026-01-05T08:00:00", Fin = "2026-01-05T16:00:00", Tiempo = 480 } } } } });
         await ReplanificaAsync(v_escenario);
         JsonElement v_nuevos = await (await _cliente.GetAsync($"/escenarios/{v_escenario}/avisos?orden=Tipo")).LeeAsync();
         Assert.Equal(["Incapacidad", "Retraso"], v_nuevos.EnumerateArray().Select(v_a => v_a.GetProperty("Tipo").GetString()));
@@ -375,7 +358,7 @@ public class EscenariosTests : IClassFixture<Programa>
     public async Task UnaDependenciaCircularOAjenaEsUnAvisoDeDependencia()
     {
         Plan v_plan = await CreaPlanAsync();
-        await RecargaAsync(v_plan.Cod, new
+        await _cliente.RecargaAsync(_programa, v_plan.Cod, new
         {
             Tareas = new Dictionary<string, object>
             {

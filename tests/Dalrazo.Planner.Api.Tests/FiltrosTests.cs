@@ -27,12 +27,6 @@ public class FiltrosTests : IClassFixture<Programa>
         new { Etiqueta = "Día", Nullable = true, Tipo = "Fecha", Valor_min = "2026-01-01" }
     ];
 
-    private async Task<string> CreaConfiguracionAsync()
-    {
-        var v_creada = await (await _cliente.PostAsJsonAsync("/configuraciones", new { Nombre = "Filtros", Modo_cod = "ADELANTE", Reglas_cod = new[] { "CAPACIDAD" }, Particion = false, Semana = "Lunes" })).LeeAsync(201);
-        return v_creada.GetProperty("Cod").GetString()!;
-    }
-
     private async Task<JsonElement> CreaFiltroAsync(string p_configuracion_cod, int p_seccion = 1, string p_tipo_valores = "listadoConfiguracion")
     {
         return await (await _cliente.PostAsJsonAsync($"/configuraciones/{p_configuracion_cod}/filtros", new
@@ -47,13 +41,12 @@ public class FiltrosTests : IClassFixture<Programa>
     /// </summary>
     private async Task<string> FiltroAsync()
     {
-        return (await CreaFiltroAsync(await CreaConfiguracionAsync())).GetProperty("Cod").GetString()!;
+        return (await CreaFiltroAsync(await _cliente.CreaConfiguracionAsync("Filtros"))).GetProperty("Cod").GetString()!;
     }
 
-    private async Task<string> CreaEmpresaAsync(string p_configuracion_cod)
+    private Task<string> CreaEmpresaAsync(string p_configuracion_cod)
     {
-        var v_creada = await (await _cliente.PostAsJsonAsync("/empresas", new { Nombre = "Empresa", Configuracion_cod = p_configuracion_cod, Datos_extra = new Dictionary<string, string>() })).LeeAsync(201);
-        return v_creada.GetProperty("Cod").GetString()!;
+        return _cliente.CreaAsync("/empresas", new { Nombre = "Empresa", Configuracion_cod = p_configuracion_cod, Datos_extra = new Dictionary<string, string>() });
     }
 
     private static object Opcion(params (string Nombre, object? Valor)[] p_campos)
@@ -76,7 +69,7 @@ public class FiltrosTests : IClassFixture<Programa>
     [Fact]
     public async Task CreaDevuelveElFiltroConSusCamposNombradosPorPosicion()
     {
-        var v_filtro = await CreaFiltroAsync(await CreaConfiguracionAsync());
+        var v_filtro = await CreaFiltroAsync(await _cliente.CreaConfiguracionAsync("Filtros"));
         Assert.Equal("Filtro" + v_filtro.GetProperty("Cod").GetString(), v_filtro.GetProperty("Nombre").GetString());
         Assert.Equal("listadoConfiguracion", v_filtro.GetProperty("Tipo_valores").GetString());
         Assert.Equal(2, v_filtro.GetProperty("Cantidad_max").GetInt32());
@@ -90,10 +83,10 @@ public class FiltrosTests : IClassFixture<Programa>
     [Fact]
     public async Task ListaDaLosFiltrosDeLaConfiguracionFiltradosYOrdenados()
     {
-        string v_configuracion = await CreaConfiguracionAsync();
+        string v_configuracion = await _cliente.CreaConfiguracionAsync("Filtros");
         await CreaFiltroAsync(v_configuracion, 1);
         await CreaFiltroAsync(v_configuracion, 2, "libres");
-        await CreaFiltroAsync(await CreaConfiguracionAsync(), 3);
+        await CreaFiltroAsync(await _cliente.CreaConfiguracionAsync("Filtros"), 3);
         var v_lista = await (await _cliente.GetAsync($"/configuraciones/{v_configuracion}/filtros?orden=-Seccion")).LeeAsync();
         Assert.Equal([2, 1], v_lista.EnumerateArray().Select(v_filtro => v_filtro.GetProperty("Seccion").GetInt32()));
         var v_libres = await (await _cliente.GetAsync($"/configuraciones/{v_configuracion}/filtros?filtros=Tipo_valores=libres")).LeeAsync();
@@ -175,7 +168,7 @@ public class FiltrosTests : IClassFixture<Programa>
     [InlineData("Tipo", "Color")]
     public async Task CrearConUnTipoDesconocidoEs400YEnUnaConfiguracionDesconocida404(string p_propiedad, string p_valor)
     {
-        string v_configuracion = await CreaConfiguracionAsync();
+        string v_configuracion = await _cliente.CreaConfiguracionAsync("Filtros");
         var v_campo = new Dictionary<string, object> { ["Etiqueta"] = "X", ["Nullable"] = true, ["Tipo"] = p_propiedad == "Tipo" ? p_valor : "Texto" };
         var v_cuerpo = new Dictionary<string, object>
         {
@@ -302,7 +295,7 @@ public class FiltrosTests : IClassFixture<Programa>
     /// </summary>
     private async Task<(string Empresa, string Filtro)> EmpresaYFiltroAsync()
     {
-        string v_configuracion = await CreaConfiguracionAsync();
+        string v_configuracion = await _cliente.CreaConfiguracionAsync("Filtros");
         string v_filtro = (await CreaFiltroAsync(v_configuracion, 1, "listadoEmpresa")).GetProperty("Cod").GetString()!;
         return (await CreaEmpresaAsync(v_configuracion), v_filtro);
     }

@@ -23,22 +23,17 @@ public class PlanificacionesTests : IClassFixture<Programa>
     /// </summary>
     private async Task<(string Empresa, string Filtro, string Otro)> PreparaAsync()
     {
-        string v_configuracion = await CodAsync("/configuraciones", new { Nombre = "Taller", Modo_cod = "ADELANTE", Reglas_cod = new[] { "CAPACIDAD" }, Particion = false, Semana = "Lunes" });
-        string v_filtro = await CodAsync($"/configuraciones/{v_configuracion}/filtros", new
+        string v_configuracion = await _cliente.CreaConfiguracionAsync("Taller");
+        string v_filtro = await _cliente.CreaAsync($"/configuraciones/{v_configuracion}/filtros", new
         {
             Seccion = 1, Tipo_valores = "libres", Cantidad_min = 1, Cantidad_max = 2, Repetible = false,
             Campos = new object[] { new { Etiqueta = "Sección", Nullable = false, Tipo = "Texto" }, new { Etiqueta = "Turno", Nullable = true, Tipo = "Numerico" } }
         });
-        string v_otro = await CodAsync($"/configuraciones/{v_configuracion}/filtros", new
+        string v_otro = await _cliente.CreaAsync($"/configuraciones/{v_configuracion}/filtros", new
         {
             Seccion = 1, Tipo_valores = "libres", Cantidad_min = 0, Repetible = false, Campos = new object[] { new { Etiqueta = "Línea", Nullable = true, Tipo = "Texto" } }
         });
-        return (await CodAsync("/empresas", new { Nombre = "Norte", Configuracion_cod = v_configuracion }), v_filtro, v_otro);
-    }
-
-    private async Task<string> CodAsync(string p_ruta, object p_cuerpo)
-    {
-        return (await (await _cliente.PostAsJsonAsync(p_ruta, p_cuerpo)).LeeAsync(201)).GetProperty("Cod").GetString()!;
+        return (await _cliente.CreaAsync("/empresas", new { Nombre = "Norte", Configuracion_cod = v_configuracion }), v_filtro, v_otro);
     }
 
     private static JsonElement Json(string p_texto) => JsonDocument.Parse(p_texto).RootElement;
@@ -46,10 +41,9 @@ public class PlanificacionesTests : IClassFixture<Programa>
     private static object Plan(string p_nombre, string p_filtro, string p_inicio = "2026-01-05", string p_fin = "2026-01-09") =>
         Json($$"""{"Nombre":"{{p_nombre}}","Inicio":"{{p_inicio}}","Fin":"{{p_fin}}","Filtros":[{"Filtro_cod":"{{p_filtro}}","Valores":[{"Campos":["Corte",1]}]}]}""");
 
-    private async Task<string> CreaPlanAsync(string p_empresa, string p_filtro, string p_nombre = "Semana 2")
+    private Task<string> CreaPlanAsync(string p_empresa, string p_filtro, string p_nombre = "Semana 2")
     {
-        var v_plan = await (await _cliente.PostAsJsonAsync($"/empresas/{p_empresa}/planificaciones", Plan(p_nombre, p_filtro))).LeeAsync(201);
-        return v_plan.GetProperty("Cod").GetString()!;
+        return _cliente.CreaAsync($"/empresas/{p_empresa}/planificaciones", Plan(p_nombre, p_filtro));
     }
 
     [Fact]

@@ -50,4 +50,55 @@ public static class Respuestas
         v_peticion.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(p_operacionesDeVuelta ? "application/json-patch+json" : "application/json"));
         return p_cliente.SendAsync(v_peticion);
     }
+
+    /// <summary>
+    /// Da de alta p_cuerpo en p_ruta, que ha de responder 201, y devuelve el código creado.
+    /// </summary>
+    public static async Task<string> CreaAsync(this HttpClient p_cliente, string p_ruta, object p_cuerpo)
+    {
+        return (await (await p_cliente.PostAsJsonAsync(p_ruta, p_cuerpo)).LeeAsync(201)).GetProperty("Cod").GetString()!;
+    }
+
+    /// <summary>
+    /// Crea una configuración hacia adelante, con la regla de capacidad y sin partición, y devuelve su código.
+    /// </summary>
+    public static Task<string> CreaConfiguracionAsync(this HttpClient p_cliente, string p_nombre, string p_semana = "Lunes")
+    {
+        return p_cliente.CreaAsync("/configuraciones", new { Nombre = p_nombre, Modo_cod = "ADELANTE", Reglas_cod = new[] { "CAPACIDAD" }, Particion = false, Semana = p_semana });
+    }
+
+    /// <summary>
+    /// Crea una categoría de la configuración y devuelve su código.
+    /// </summary>
+    public static Task<string> CreaCategoriaAsync(this HttpClient p_cliente, string p_configuracion, string p_nombre, string p_tipo, bool p_grupal = false)
+    {
+        return p_cliente.CreaAsync($"/configuraciones/{p_configuracion}/categorias", new { Nombre = p_nombre, Tipo = p_tipo, Grupal = p_grupal });
+    }
+
+    /// <summary>
+    /// Crea una empresa con la configuración y una planificación suya sin filtros; devuelve el código de la planificación.
+    /// </summary>
+    public static async Task<string> CreaEmpresaYPlanificacionAsync(this HttpClient p_cliente, string p_configuracion, string p_inicio = "2026-01-01", string p_fin = "2026-12-31")
+    {
+        string v_empresa = await p_cliente.CreaAsync("/empresas", new { Nombre = "Empresa", Configuracion_cod = p_configuracion });
+        return await p_cliente.CreaAsync($"/empresas/{v_empresa}/planificaciones", new { Nombre = "Enero", Inicio = p_inicio, Fin = p_fin, Filtros = Array.Empty<object>() });
+    }
+
+    /// <summary>
+    /// Escribe el fichero del sistema de producción con los datos de una planificación y la recarga.
+    /// </summary>
+    public static async Task RecargaAsync(this HttpClient p_cliente, Programa p_programa, string p_planificacion, object p_datos)
+    {
+        await File.WriteAllTextAsync(p_programa.Produccion, JsonSerializer.Serialize(new Dictionary<string, object> { [p_planificacion] = p_datos }));
+        HttpResponseMessage v_respuesta = await p_cliente.PostAsync($"/planificaciones/{p_planificacion}/recarga", null);
+        Assert.True(v_respuesta.IsSuccessStatusCode, $"{(int)v_respuesta.StatusCode}: {await v_respuesta.Content.ReadAsStringAsync()}");
+    }
+
+    /// <summary>
+    /// El campo p_campo, como texto, de cada elemento de una lista.
+    /// </summary>
+    public static string[] Textos(this JsonElement p_lista, string p_campo = "Cod")
+    {
+        return p_lista.EnumerateArray().Select(v_elemento => v_elemento.GetProperty(p_campo).ToString()).ToArray();
+    }
 }

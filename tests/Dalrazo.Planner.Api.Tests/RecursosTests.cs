@@ -24,44 +24,18 @@ public class RecursosTests : IClassFixture<Programa>
     /// </summary>
     private async Task<(string Planificacion, string Categoria, string Configuracion)> CreaPlanificacionAsync(string p_semana = "Lunes")
     {
-        string v_configuracion = await CodAsync("/configuraciones",
-            new { Nombre = "Conf", Modo_cod = "ADELANTE", Reglas_cod = new[] { "CAPACIDAD" }, Particion = false, Semana = p_semana });
-        string v_categoria = await CreaCategoriaAsync(v_configuracion, "Máquinas");
-        string v_empresa = await CodAsync("/empresas", new { Nombre = "Empresa", Configuracion_cod = v_configuracion });
-        string v_planificacion = await CodAsync($"/empresas/{v_empresa}/planificaciones",
-            new { Nombre = "Enero", Inicio = "2026-01-01", Fin = "2026-12-31", Filtros = Array.Empty<object>() });
+        string v_configuracion = await _cliente.CreaConfiguracionAsync("Conf", p_semana);
+        string v_categoria = await _cliente.CreaCategoriaAsync(v_configuracion, "Máquinas", "Recurso");
+        string v_planificacion = await _cliente.CreaEmpresaYPlanificacionAsync(v_configuracion);
         return (v_planificacion, v_categoria, v_configuracion);
-    }
-
-    private Task<string> CreaCategoriaAsync(string p_configuracion, string p_nombre, bool p_grupal = false)
-    {
-        return CodAsync($"/configuraciones/{p_configuracion}/categorias", new { Nombre = p_nombre, Tipo = "Recurso", Grupal = p_grupal });
-    }
-
-    private async Task<string> CodAsync(string p_ruta, object p_cuerpo)
-    {
-        JsonElement v_creado = await (await _cliente.PostAsJsonAsync(p_ruta, p_cuerpo)).LeeAsync(201);
-        return v_creado.GetProperty("Cod").GetString()!;
     }
 
     private Task<string> CreaRecursoAsync(string p_planificacion, string p_categoria, string p_nombre)
     {
-        return CodAsync($"/planificaciones/{p_planificacion}/recursos", new { Nombre = p_nombre, Categoria_cod = p_categoria });
-    }
-
-    /// <summary>
-    /// Escribe el fichero del sistema de producción con los datos de una planificación y la recarga.
-    /// </summary>
-    private async Task RecargaAsync(string p_planificacion, object p_datos)
-    {
-        await File.WriteAllTextAsync(_programa.Produccion, JsonSerializer.Serialize(new Dictionary<string, object> { [p_planificacion] = p_datos }));
-        HttpResponseMessage v_respuesta = await _cliente.PostAsync($"/planificaciones/{p_planificacion}/recarga", null);
-        Assert.True(v_respuesta.IsSuccessStatusCode, $"{(int)v_respuesta.StatusCode}: {await v_respuesta.Content.ReadAsStringAsync()}");
+        return _cliente.CreaAsync($"/planificaciones/{p_planificacion}/recursos", new { Nombre = p_nombre, Categoria_cod = p_categoria });
     }
 
     private static object Capacidad(string p_inicio, string p_fin, decimal p_tiempo) => new { Inicio = p_inicio, Fin = p_fin, Tiempo = p_tiempo };
-
-    private static string[] Cods(JsonElement p_lista) => p_lista.EnumerateArray().Select(v_elemento => v_elemento.GetProperty("Cod").GetString()!).ToArray();
 
     // Artículos
 
@@ -74,11 +48,11 @@ public class RecursosTests : IClassFixture<Programa>
             new { Nombre = "Tornillo", Unidad = "ud", Datos_extra = new Dictionary<string, string> { ["M"] = "6" } })).LeeAsync(201);
         Assert.Equal(v_planificacion, v_tornillo.GetProperty("Planificacion_cod").GetString());
         Assert.Equal("6", v_tornillo.GetProperty("Datos_extra").GetProperty("M").GetString());
-        string v_chapa = await CodAsync($"/planificaciones/{v_planificacion}/articulos", new { Nombre = "Chapa", Descripcion = "Acero", Unidad = "kg" });
-        await CodAsync($"/planificaciones/{v_otra}/articulos", new { Nombre = "Otro", Unidad = "ud" });
+        string v_chapa = await _cliente.CreaAsync($"/planificaciones/{v_planificacion}/articulos", new { Nombre = "Chapa", Descripcion = "Acero", Unidad = "kg" });
+        await _cliente.CreaAsync($"/planificaciones/{v_otra}/articulos", new { Nombre = "Otro", Unidad = "ud" });
 
         JsonElement v_lista = await (await _cliente.GetAsync($"/planificaciones/{v_planificacion}/articulos?orden=Nombre")).LeeAsync();
-        Assert.Equal(new[] { v_chapa, v_tornillo.GetProperty("Cod").GetString()! }, Cods(v_lista));
+        Assert.Equal(new[] { v_chapa, v_tornillo.GetProperty("Cod").GetString()! }, v_lista.Textos());
         JsonElement v_filtrada = await (await _cliente.GetAsync($"/planificaciones/{v_planificacion}/articulos?filtros=Unidad=kg")).LeeAsync();
         Assert.Equal("Acero", Assert.Single(v_filtrada.EnumerateArray()).GetProperty("Descripcion").GetString());
     }
@@ -87,7 +61,7 @@ public class RecursosTests : IClassFixture<Programa>
     public async Task ArticuloSeLeeSeSustituyeYSeElimina()
     {
         (string v_planificacion, _, _) = await CreaPlanificacionAsync();
-        string v_articulo = await CodAsync($"/planificaciones/{v_planificacion}/articulos", new { Nombre = "Tuerca", Descripcion = "M6", Unidad = "ud" });
+        string v_articulo = await _cliente.CreaAsync($"/planificaciones/{v_planificacion}/articulos", new { Nombre = "Tuerca", Descripcion = "M6", Unidad = "ud" });
 
         JsonElement v_ficha = await (await _cliente.GetAsync($"/articulos/{v_articulo}")).LeeAsync();
         Assert.Equal("Tuerca", v_ficha.GetProperty("Nombre").GetString());
@@ -152,13 +126,13 @@ public class RecursosTests : IClassFixture<Programa>
         string v_fresa = await CreaRecursoAsync(v_planificacion, v_categoria, "Fresa");
 
         JsonElement v_lista = await (await _cliente.GetAsync($"/planificaciones/{v_planificacion}/recursos?orden=-Nombre")).LeeAsync();
-        Assert.Equal(new[] { v_torno.GetProperty("Cod").GetString()!, v_fresa }, Cods(v_lista));
+        Assert.Equal(new[] { v_torno.GetProperty("Cod").GetString()!, v_fresa }, v_lista.Textos());
         JsonElement v_primero = v_lista[0];
         Assert.Equal("Máquinas", v_primero.GetProperty("Categoria_nom").GetString());
         Assert.Equal(JsonValueKind.Null, v_primero.GetProperty("Grupos").ValueKind);
         Assert.Equal(JsonValueKind.Null, v_primero.GetProperty("Capacidades").ValueKind);
         JsonElement v_filtrada = await (await _cliente.GetAsync($"/planificaciones/{v_planificacion}/recursos?filtros=Nombre=Fresa")).LeeAsync();
-        Assert.Equal(new[] { v_fresa }, Cods(v_filtrada));
+        Assert.Equal(new[] { v_fresa }, v_filtrada.Textos());
     }
 
     [Fact]
@@ -167,7 +141,7 @@ public class RecursosTests : IClassFixture<Programa>
         (string v_planificacion, string v_categoria, _) = await CreaPlanificacionAsync();
         string v_torno = await CreaRecursoAsync(v_planificacion, v_categoria, "Torno");
         string v_fresa = await CreaRecursoAsync(v_planificacion, v_categoria, "Fresa");
-        await RecargaAsync(v_planificacion, new
+        await _cliente.RecargaAsync(_programa, v_planificacion, new
         {
             Recursos = new Dictionary<string, object>
             {
@@ -187,7 +161,7 @@ public class RecursosTests : IClassFixture<Programa>
         Assert.Equal(JsonValueKind.Null, v_ficha.GetProperty("Grupos").ValueKind);
 
         JsonElement v_lista = await (await _cliente.GetAsync($"/planificaciones/{v_planificacion}/recursos?extras=true&orden=Nombre")).LeeAsync();
-        Assert.Equal(new[] { v_fresa, v_torno }, Cods(v_lista));
+        Assert.Equal(new[] { v_fresa, v_torno }, v_lista.Textos());
         Assert.Empty(v_lista[0].GetProperty("Capacidades").EnumerateArray());
         Assert.Equal(JsonValueKind.Null, v_lista[0].GetProperty("Inicio").ValueKind);
         Assert.Equal(2, v_lista[1].GetProperty("Capacidades").GetArrayLength());
@@ -203,7 +177,7 @@ public class RecursosTests : IClassFixture<Programa>
     public async Task RecursoSeSustituyeYSeElimina()
     {
         (string v_planificacion, string v_categoria, string v_configuracion) = await CreaPlanificacionAsync();
-        string v_operarios = await CreaCategoriaAsync(v_configuracion, "Operarios");
+        string v_operarios = await _cliente.CreaCategoriaAsync(v_configuracion, "Operarios", "Recurso");
         string v_recurso = await CreaRecursoAsync(v_planificacion, v_categoria, "Juan");
 
         JsonElement v_asignado = await (await _cliente.PutAsJsonAsync($"/recursos/{v_recurso}",
@@ -260,7 +234,7 @@ public class RecursosTests : IClassFixture<Programa>
     {
         (string v_planificacion, string v_categoria, _) = await CreaPlanificacionAsync(p_semana);
         string v_recurso = await CreaRecursoAsync(v_planificacion, v_categoria, "Torno");
-        await RecargaAsync(v_planificacion, new { Recursos = new Dictionary<string, object> { [v_recurso] = new { Capacidades = Capacidades() } } });
+        await _cliente.RecargaAsync(_programa, v_planificacion, new { Recursos = new Dictionary<string, object> { [v_recurso] = new { Capacidades = Capacidades() } } });
 
         JsonElement v_capacidades = await (await _cliente.GetAsync($"/recursos/{v_recurso}/capacidades?agrupacion={p_agrupacion}")).LeeAsync();
         string v_obtenidas = string.Join(" ", v_capacidades.EnumerateArray().Select(v_capacidad =>
@@ -273,7 +247,7 @@ public class RecursosTests : IClassFixture<Programa>
     {
         (string v_planificacion, string v_categoria, _) = await CreaPlanificacionAsync();
         string v_recurso = await CreaRecursoAsync(v_planificacion, v_categoria, "Torno");
-        await RecargaAsync(v_planificacion, new { Recursos = new Dictionary<string, object> { [v_recurso] = new { Capacidades = Capacidades() } } });
+        await _cliente.RecargaAsync(_programa, v_planificacion, new { Recursos = new Dictionary<string, object> { [v_recurso] = new { Capacidades = Capacidades() } } });
 
         JsonElement v_pagina = await (await _cliente.GetAsync($"/recursos/{v_recurso}/capacidades?agrupacion=Diaria&filtros=Tiempo>=480&orden=-Inicio&pagina=2&elementos=2")).LeeAsync();
         Assert.Equal(new[] { "2026-01-06T08:00:00", "2026-01-05T08:00:00" },
@@ -291,16 +265,16 @@ public class RecursosTests : IClassFixture<Programa>
         string v_torno = await CreaRecursoAsync(v_planificacion, v_categoria, "Torno");
         string v_fresa = await CreaRecursoAsync(v_planificacion, v_categoria, "Fresa");
         await CreaRecursoAsync(v_planificacion, v_categoria, "Prensa");
-        string v_secciones = await CreaCategoriaAsync(v_configuracion, "Secciones", true);
-        string v_grupo = await CodAsync($"/planificaciones/{v_planificacion}/grupos", new { Nombre = "Mecanizado", Categoria_cod = v_secciones });
-        await RecargaAsync(v_planificacion, new
+        string v_secciones = await _cliente.CreaCategoriaAsync(v_configuracion, "Secciones", "Recurso", true);
+        string v_grupo = await _cliente.CreaAsync($"/planificaciones/{v_planificacion}/grupos", new { Nombre = "Mecanizado", Categoria_cod = v_secciones });
+        await _cliente.RecargaAsync(_programa, v_planificacion, new
         {
             Recursos = new Dictionary<string, object> { [v_torno] = new { Capacidades = new[] { Capacidad("2026-01-05T08:00:00", "2026-01-05T16:00:00", 480) } } },
             Grupos = new Dictionary<string, object> { [v_grupo] = new { Recursos_cod = new[] { v_torno, v_fresa } } }
         });
 
         JsonElement v_recursos = await (await _cliente.GetAsync($"/grupos/{v_grupo}/recursos?orden=Nombre")).LeeAsync();
-        Assert.Equal(new[] { v_fresa, v_torno }, Cods(v_recursos));
+        Assert.Equal(new[] { v_fresa, v_torno }, v_recursos.Textos());
         Assert.Equal("Máquinas", v_recursos[1].GetProperty("Categoria_nom").GetString());
         Assert.Equal(480m, v_recursos[1].GetProperty("Tiempo").GetDecimal());
 

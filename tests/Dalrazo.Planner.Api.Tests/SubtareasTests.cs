@@ -11,16 +11,6 @@ public class SubtareasTests : IClassFixture<Programa>
     public SubtareasTests(Programa p_programa) => _programa = p_programa;
 
     /// <summary>
-    /// Crea una configuración y devuelve su código.
-    /// </summary>
-    private static async Task<string> CreaConfiguracionAsync(HttpClient p_cliente)
-    {
-        var v_configuracion = await (await p_cliente.PostAsJsonAsync("/configuraciones",
-            new { Nombre = "Subtareas", Modo_cod = "ADELANTE", Reglas_cod = new[] { "CAPACIDAD" }, Particion = false, Semana = "Lunes" })).LeeAsync(201);
-        return v_configuracion.GetProperty("Cod").GetString()!;
-    }
-
-    /// <summary>
     /// Crea un tipo de subtarea y devuelve su cuerpo.
     /// </summary>
     private static async Task<JsonElement> CreaSubtareaAsync(HttpClient p_cliente, string p_configuracion_cod, string p_nombre, string p_tipo = "Unica", bool p_ajustable = false)
@@ -33,7 +23,7 @@ public class SubtareasTests : IClassFixture<Programa>
     public async Task CreaYDameFichaDanLaSubtarea()
     {
         HttpClient v_cliente = _programa.Cliente();
-        string v_configuracion_cod = await CreaConfiguracionAsync(v_cliente);
+        string v_configuracion_cod = await v_cliente.CreaConfiguracionAsync("Subtareas");
         var v_creada = await CreaSubtareaAsync(v_cliente, v_configuracion_cod, "Preparación", "Inicial", true);
         Assert.Equal("Inicial", v_creada.GetProperty("Tipo").GetString());
 
@@ -49,8 +39,8 @@ public class SubtareasTests : IClassFixture<Programa>
     public async Task DameListaDaSoloLasDeSuConfiguracionFiltradasYOrdenadas()
     {
         HttpClient v_cliente = _programa.Cliente();
-        string v_configuracion_cod = await CreaConfiguracionAsync(v_cliente);
-        string v_otra_cod = await CreaConfiguracionAsync(v_cliente);
+        string v_configuracion_cod = await v_cliente.CreaConfiguracionAsync("Subtareas");
+        string v_otra_cod = await v_cliente.CreaConfiguracionAsync("Subtareas");
         await CreaSubtareaAsync(v_cliente, v_configuracion_cod, "Limpieza", "Diaria");
         await CreaSubtareaAsync(v_cliente, v_configuracion_cod, "Engrase", "Diaria");
         await CreaSubtareaAsync(v_cliente, v_configuracion_cod, "Montaje", "Unica");
@@ -68,7 +58,7 @@ public class SubtareasTests : IClassFixture<Programa>
     public async Task AsignaSustituyeLaSubtarea()
     {
         HttpClient v_cliente = _programa.Cliente();
-        string v_configuracion_cod = await CreaConfiguracionAsync(v_cliente);
+        string v_configuracion_cod = await v_cliente.CreaConfiguracionAsync("Subtareas");
         string v_cod = (await CreaSubtareaAsync(v_cliente, v_configuracion_cod, "Antes")).GetProperty("Cod").GetString()!;
 
         var v_asignada = await (await v_cliente.PutAsJsonAsync($"/subtareas/{v_cod}", new { Nombre = "Después", Ajustable = true, Tipo = "Diaria" })).LeeAsync();
@@ -86,7 +76,7 @@ public class SubtareasTests : IClassFixture<Programa>
     public async Task ModificaDevuelveLaSubtareaOLasOperacionesSegunAccept()
     {
         HttpClient v_cliente = _programa.Cliente();
-        string v_configuracion_cod = await CreaConfiguracionAsync(v_cliente);
+        string v_configuracion_cod = await v_cliente.CreaConfiguracionAsync("Subtareas");
         string v_cod = (await CreaSubtareaAsync(v_cliente, v_configuracion_cod, "Parcheable")).GetProperty("Cod").GetString()!;
 
         var v_subtarea = await (await v_cliente.PatchJsonAsync($"/subtareas/{v_cod}", new object[]
@@ -112,7 +102,7 @@ public class SubtareasTests : IClassFixture<Programa>
     public async Task EliminaQuitaLaSubtarea()
     {
         HttpClient v_cliente = _programa.Cliente();
-        string v_configuracion_cod = await CreaConfiguracionAsync(v_cliente);
+        string v_configuracion_cod = await v_cliente.CreaConfiguracionAsync("Subtareas");
         string v_cod = (await CreaSubtareaAsync(v_cliente, v_configuracion_cod, "Efímera")).GetProperty("Cod").GetString()!;
 
         Assert.Equal(HttpStatusCode.NoContent, (await v_cliente.DeleteAsync($"/subtareas/{v_cod}")).StatusCode);
@@ -143,7 +133,7 @@ public class SubtareasTests : IClassFixture<Programa>
     public async Task UnTipoNoListadoUnNombreLargoOUnCampoAjenoSon400YNoCambianNada(string p_metodo, string p_campo, string p_valor)
     {
         HttpClient v_cliente = _programa.Cliente();
-        string v_configuracion_cod = await CreaConfiguracionAsync(v_cliente);
+        string v_configuracion_cod = await v_cliente.CreaConfiguracionAsync("Subtareas");
         string v_cod = (await CreaSubtareaAsync(v_cliente, v_configuracion_cod, "Intacta")).GetProperty("Cod").GetString()!;
         Dictionary<string, object> v_cuerpo = new() { ["Nombre"] = "Válida", ["Ajustable"] = true, ["Tipo"] = "Diaria" };
         v_cuerpo[p_campo.TrimStart('/')] = p_valor;

@@ -29,46 +29,19 @@ public class TareasTests : IClassFixture<Programa>
     /// </summary>
     private async Task<Plan> CreaPlanificacionAsync()
     {
-        string v_configuracion = await CodAsync("/configuraciones",
-            new { Nombre = "Conf", Modo_cod = "ADELANTE", Reglas_cod = new[] { "CAPACIDAD" }, Particion = false, Semana = "Lunes" });
-        string v_fabricacion = await CreaCategoriaAsync(v_configuracion, "Fabricación", "Tarea", false);
-        string v_maquinas = await CreaCategoriaAsync(v_configuracion, "Máquinas", "Recurso", false);
-        string v_secciones = await CreaCategoriaAsync(v_configuracion, "Secciones", "Recurso", true);
-        string v_familias = await CreaCategoriaAsync(v_configuracion, "Familias", "Tarea", true);
-        string v_empresa = await CodAsync("/empresas", new { Nombre = "Empresa", Configuracion_cod = v_configuracion });
-        string v_planificacion = await CodAsync($"/empresas/{v_empresa}/planificaciones",
-            new { Nombre = "Enero", Inicio = "2026-01-01", Fin = "2026-12-31", Filtros = Array.Empty<object>() });
+        string v_configuracion = await _cliente.CreaConfiguracionAsync("Conf");
+        string v_fabricacion = await _cliente.CreaCategoriaAsync(v_configuracion, "Fabricación", "Tarea");
+        string v_maquinas = await _cliente.CreaCategoriaAsync(v_configuracion, "Máquinas", "Recurso");
+        string v_secciones = await _cliente.CreaCategoriaAsync(v_configuracion, "Secciones", "Recurso", true);
+        string v_familias = await _cliente.CreaCategoriaAsync(v_configuracion, "Familias", "Tarea", true);
+        string v_planificacion = await _cliente.CreaEmpresaYPlanificacionAsync(v_configuracion);
         return new Plan(v_planificacion, v_configuracion, v_fabricacion, v_maquinas, v_secciones, v_familias);
-    }
-
-    private Task<string> CreaCategoriaAsync(string p_configuracion, string p_nombre, string p_tipo, bool p_grupal)
-    {
-        return CodAsync($"/configuraciones/{p_configuracion}/categorias", new { Nombre = p_nombre, Tipo = p_tipo, Grupal = p_grupal });
     }
 
     private static object Tarea(string p_nombre, string p_categoria, string? p_plazo = null) =>
         new { Nombre = p_nombre, Categoria_cod = p_categoria, Creacion = "2026-01-02T10:00:00", Plazo = p_plazo, Subcontratada = false };
 
-    private async Task<string> CodAsync(string p_ruta, object p_cuerpo)
-    {
-        JsonElement v_creado = await (await _cliente.PostAsJsonAsync(p_ruta, p_cuerpo)).LeeAsync(201);
-        return v_creado.GetProperty("Cod").GetString()!;
-    }
-
-    /// <summary>
-    /// Escribe el fichero del sistema de producción con los datos de una planificación y la recarga.
-    /// </summary>
-    private async Task RecargaAsync(string p_planificacion, object p_datos)
-    {
-        await File.WriteAllTextAsync(_programa.Produccion, JsonSerializer.Serialize(new Dictionary<string, object> { [p_planificacion] = p_datos }));
-        HttpResponseMessage v_respuesta = await _cliente.PostAsync($"/planificaciones/{p_planificacion}/recarga", null);
-        Assert.True(v_respuesta.IsSuccessStatusCode, $"{(int)v_respuesta.StatusCode}: {await v_respuesta.Content.ReadAsStringAsync()}");
-    }
-
     private async Task<JsonElement> GetAsync(string p_ruta) => await (await _cliente.GetAsync(p_ruta)).LeeAsync();
-
-    private static string[] Valores(JsonElement p_lista, string p_campo = "Cod") =>
-        p_lista.EnumerateArray().Select(v_elemento => v_elemento.GetProperty(p_campo).ToString()).ToArray();
 
     /// <summary>
     /// Una planificación con dos tareas (Cortar y Soldar, que depende de Cortar), dos recursos, dos
@@ -77,13 +50,13 @@ public class TareasTests : IClassFixture<Programa>
     private async Task<(Plan Plan, string Cortar, string Soldar, string Torno, string Fresa, string Chapa, string Tubo)> CreaTareasCargadasAsync()
     {
         Plan v_plan = await CreaPlanificacionAsync();
-        string v_cortar = await CodAsync($"/planificaciones/{v_plan.Planificacion}/tareas", Tarea("Cortar", v_plan.Fabricacion));
-        string v_soldar = await CodAsync($"/planificaciones/{v_plan.Planificacion}/tareas", Tarea("Soldar", v_plan.Fabricacion));
-        string v_torno = await CodAsync($"/planificaciones/{v_plan.Planificacion}/recursos", new { Nombre = "Torno", Descripcion = "CNC", Categoria_cod = v_plan.Maquinas });
-        string v_fresa = await CodAsync($"/planificaciones/{v_plan.Planificacion}/recursos", new { Nombre = "Fresa", Categoria_cod = v_plan.Maquinas });
-        string v_chapa = await CodAsync($"/planificaciones/{v_plan.Planificacion}/articulos", new { Nombre = "Chapa", Imagen = "chapa.png", Unidad = "kg" });
-        string v_tubo = await CodAsync($"/planificaciones/{v_plan.Planificacion}/articulos", new { Nombre = "Tubo", Unidad = "m" });
-        await RecargaAsync(v_plan.Planificacion, new
+        string v_cortar = await _cliente.CreaAsync($"/planificaciones/{v_plan.Planificacion}/tareas", Tarea("Cortar", v_plan.Fabricacion));
+        string v_soldar = await _cliente.CreaAsync($"/planificaciones/{v_plan.Planificacion}/tareas", Tarea("Soldar", v_plan.Fabricacion));
+        string v_torno = await _cliente.CreaAsync($"/planificaciones/{v_plan.Planificacion}/recursos", new { Nombre = "Torno", Descripcion = "CNC", Categoria_cod = v_plan.Maquinas });
+        string v_fresa = await _cliente.CreaAsync($"/planificaciones/{v_plan.Planificacion}/recursos", new { Nombre = "Fresa", Categoria_cod = v_plan.Maquinas });
+        string v_chapa = await _cliente.CreaAsync($"/planificaciones/{v_plan.Planificacion}/articulos", new { Nombre = "Chapa", Imagen = "chapa.png", Unidad = "kg" });
+        string v_tubo = await _cliente.CreaAsync($"/planificaciones/{v_plan.Planificacion}/articulos", new { Nombre = "Tubo", Unidad = "m" });
+        await _cliente.RecargaAsync(_programa, v_plan.Planificacion, new
         {
             Tareas = new Dictionary<string, object>
             {
@@ -125,20 +98,20 @@ public class TareasTests : IClassFixture<Programa>
         Assert.Equal("Fabricación", v_creada.GetProperty("Categoria_nom").GetString());
         Assert.True(v_creada.GetProperty("Subcontratada").GetBoolean());
         Assert.Equal("7", v_creada.GetProperty("Datos_extra").GetProperty("Lote").GetString());
-        string v_soldar = await CodAsync($"/planificaciones/{v_plan.Planificacion}/tareas", Tarea("Soldar", v_plan.Fabricacion));
-        await CodAsync($"/planificaciones/{v_otro.Planificacion}/tareas", Tarea("Otra", v_otro.Fabricacion));
+        string v_soldar = await _cliente.CreaAsync($"/planificaciones/{v_plan.Planificacion}/tareas", Tarea("Soldar", v_plan.Fabricacion));
+        await _cliente.CreaAsync($"/planificaciones/{v_otro.Planificacion}/tareas", Tarea("Otra", v_otro.Fabricacion));
 
         JsonElement v_lista = await GetAsync($"/planificaciones/{v_plan.Planificacion}/tareas?orden=-Nombre");
-        Assert.Equal(new[] { v_soldar, v_creada.GetProperty("Cod").GetString()! }, Valores(v_lista));
+        Assert.Equal(new[] { v_soldar, v_creada.GetProperty("Cod").GetString()! }, v_lista.Textos());
         JsonElement v_filtrada = await GetAsync($"/planificaciones/{v_plan.Planificacion}/tareas?filtros=Subcontratada=true");
-        Assert.Equal(new[] { "Cortar" }, Valores(v_filtrada, "Nombre"));
+        Assert.Equal(new[] { "Cortar" }, v_filtrada.Textos("Nombre"));
     }
 
     [Fact]
     public async Task LaFichaDeUnaTareaDaSusDatosYElNombreDeSuCategoria()
     {
         Plan v_plan = await CreaPlanificacionAsync();
-        string v_tarea = await CodAsync($"/planificaciones/{v_plan.Planificacion}/tareas", Tarea("Cortar", v_plan.Fabricacion, "2026-03-01T12:00:00"));
+        string v_tarea = await _cliente.CreaAsync($"/planificaciones/{v_plan.Planificacion}/tareas", Tarea("Cortar", v_plan.Fabricacion, "2026-03-01T12:00:00"));
         JsonElement v_ficha = await GetAsync($"/tareas/{v_tarea}");
         Assert.Equal("Cortar", v_ficha.GetProperty("Nombre").GetString());
         Assert.Equal("Fabricación", v_ficha.GetProperty("Categoria_nom").GetString());
@@ -150,7 +123,7 @@ public class TareasTests : IClassFixture<Programa>
     public async Task AsignarUnaTareaCambiaSusDatosYNoSusSubListas()
     {
         var v_datos = await CreaTareasCargadasAsync();
-        string v_montaje = await CreaCategoriaAsync(v_datos.Plan.Configuracion, "Montaje", "Tarea", false);
+        string v_montaje = await _cliente.CreaCategoriaAsync(v_datos.Plan.Configuracion, "Montaje", "Tarea");
         JsonElement v_asignada = await (await _cliente.PutAsJsonAsync($"/tareas/{v_datos.Soldar}",
             new { Nombre = "Soldar TIG", Categoria_cod = v_montaje, Creacion = "2026-01-03T08:00:00", Subcontratada = true })).LeeAsync();
         Assert.Equal("Soldar TIG", v_asignada.GetProperty("Nombre").GetString());
@@ -165,17 +138,17 @@ public class TareasTests : IClassFixture<Programa>
     public async Task EliminarUnaTareaLaQuitaDeLasDependenciasYDeLosGrupos()
     {
         var v_datos = await CreaTareasCargadasAsync();
-        string v_grupo = await CodAsync($"/planificaciones/{v_datos.Plan.Planificacion}/grupos", new { Nombre = "Familia", Categoria_cod = v_datos.Plan.Familias });
-        await RecargaAsync(v_datos.Plan.Planificacion, new
+        string v_grupo = await _cliente.CreaAsync($"/planificaciones/{v_datos.Plan.Planificacion}/grupos", new { Nombre = "Familia", Categoria_cod = v_datos.Plan.Familias });
+        await _cliente.RecargaAsync(_programa, v_datos.Plan.Planificacion, new
         {
             Grupos = new Dictionary<string, object> { [v_grupo] = new { Tareas_cod = new[] { v_datos.Cortar, v_datos.Soldar } } }
         });
 
         Assert.Equal(HttpStatusCode.NoContent, (await _cliente.DeleteAsync($"/tareas/{v_datos.Cortar}")).StatusCode);
         await (await _cliente.GetAsync($"/tareas/{v_datos.Cortar}")).LeeAsync(404);
-        Assert.Equal(new[] { v_datos.Soldar }, Valores(await GetAsync($"/planificaciones/{v_datos.Plan.Planificacion}/tareas")));
+        Assert.Equal(new[] { v_datos.Soldar }, (await GetAsync($"/planificaciones/{v_datos.Plan.Planificacion}/tareas")).Textos());
         Assert.Empty((await GetAsync($"/tareas/{v_datos.Soldar}/dependencias")).EnumerateArray());
-        Assert.Equal(new[] { v_datos.Soldar }, Valores(await GetAsync($"/grupos/{v_grupo}/tareas")));
+        Assert.Equal(new[] { v_datos.Soldar }, (await GetAsync($"/grupos/{v_grupo}/tareas")).Textos());
         await (await _cliente.DeleteAsync($"/tareas/{v_datos.Cortar}")).LeeAsync(404);
     }
 
@@ -190,7 +163,7 @@ public class TareasTests : IClassFixture<Programa>
         await (await _cliente.PostAsJsonAsync(v_ruta, Tarea("Cortar", v_otro.Fabricacion))).LeeAsync(404);
         await (await _cliente.PostAsJsonAsync("/planificaciones/nada/tareas", Tarea("Cortar", v_plan.Fabricacion))).LeeAsync(404);
 
-        string v_tarea = await CodAsync(v_ruta, Tarea("Cortar", v_plan.Fabricacion));
+        string v_tarea = await _cliente.CreaAsync(v_ruta, Tarea("Cortar", v_plan.Fabricacion));
         await (await _cliente.PutAsJsonAsync($"/tareas/{v_tarea}", Tarea("Cortar", v_plan.Secciones))).LeeAsync(400);
         await (await _cliente.PutAsJsonAsync($"/tareas/{v_tarea}", Tarea("Cortar", "nada"))).LeeAsync(404);
         await (await _cliente.PutAsJsonAsync("/tareas/nada", Tarea("Cortar", v_plan.Fabricacion))).LeeAsync(404);
@@ -204,7 +177,7 @@ public class TareasTests : IClassFixture<Programa>
     {
         var v_datos = await CreaTareasCargadasAsync();
         JsonElement v_recursos = await GetAsync($"/tareas/{v_datos.Soldar}/recursos");
-        Assert.Equal(new[] { "1", "2" }, Valores(v_recursos, "N_recurso"));
+        Assert.Equal(new[] { "1", "2" }, v_recursos.Textos("N_recurso"));
         Assert.Equal("Máquina", v_recursos[0].GetProperty("Tipo").GetString());
         JsonElement v_defecto = v_recursos[0].GetProperty("Opcion_por_defecto");
         Assert.Equal(2, v_defecto.GetProperty("N_opcion").GetInt32());
@@ -213,7 +186,7 @@ public class TareasTests : IClassFixture<Programa>
         Assert.Equal(0.5m, v_defecto.GetProperty("Porcentaje").GetDecimal());
         Assert.Equal("Máquinas", v_defecto.GetProperty("Categoria_nom").GetString());
         Assert.Equal(JsonValueKind.Null, v_recursos[1].GetProperty("Opcion_por_defecto").ValueKind);
-        Assert.Equal(new[] { "2" }, Valores(await GetAsync($"/tareas/{v_datos.Soldar}/recursos?filtros=Tipo=Operario"), "N_recurso"));
+        Assert.Equal(new[] { "2" }, (await GetAsync($"/tareas/{v_datos.Soldar}/recursos?filtros=Tipo=Operario")).Textos("N_recurso"));
         Assert.Empty((await GetAsync($"/tareas/{v_datos.Cortar}/recursos")).EnumerateArray());
     }
 
@@ -222,14 +195,14 @@ public class TareasTests : IClassFixture<Programa>
     {
         var v_datos = await CreaTareasCargadasAsync();
         JsonElement v_opciones = await GetAsync($"/tareas/{v_datos.Soldar}/recursos/1/opciones");
-        Assert.Equal(new[] { v_datos.Torno, v_datos.Fresa }, Valores(v_opciones, "Recurso_cod"));
+        Assert.Equal(new[] { v_datos.Torno, v_datos.Fresa }, v_opciones.Textos("Recurso_cod"));
         Assert.Equal("Torno", v_opciones[0].GetProperty("Recurso_nom").GetString());
         Assert.Equal("CNC", v_opciones[0].GetProperty("Recurso_des").GetString());
         Assert.Equal(1m, v_opciones[0].GetProperty("Porcentaje").GetDecimal());
         Assert.Equal(v_datos.Plan.Maquinas, v_opciones[1].GetProperty("Categoria_cod").GetString());
         // Una opción que la carga trae sin porcentaje cuenta el recurso entero.
         Assert.Equal(1m, (await GetAsync($"/tareas/{v_datos.Soldar}/recursos/2/opciones"))[0].GetProperty("Porcentaje").GetDecimal());
-        Assert.Equal(new[] { "2" }, Valores(await GetAsync($"/tareas/{v_datos.Soldar}/recursos/1/opciones?filtros=Porcentaje<1"), "N_opcion"));
+        Assert.Equal(new[] { "2" }, (await GetAsync($"/tareas/{v_datos.Soldar}/recursos/1/opciones?filtros=Porcentaje<1")).Textos("N_opcion"));
         await (await _cliente.GetAsync($"/tareas/{v_datos.Soldar}/recursos/3/opciones")).LeeAsync(404);
     }
 
@@ -238,9 +211,9 @@ public class TareasTests : IClassFixture<Programa>
     {
         var v_datos = await CreaTareasCargadasAsync();
         JsonElement v_dependencias = await GetAsync($"/tareas/{v_datos.Soldar}/dependencias");
-        Assert.Equal(new[] { v_datos.Cortar }, Valores(v_dependencias));
+        Assert.Equal(new[] { v_datos.Cortar }, v_dependencias.Textos());
         Assert.Equal("Fabricación", v_dependencias[0].GetProperty("Categoria_nom").GetString());
-        Assert.Equal(new[] { v_datos.Soldar }, Valores(await GetAsync($"/tareas/{v_datos.Cortar}/dependientes")));
+        Assert.Equal(new[] { v_datos.Soldar }, (await GetAsync($"/tareas/{v_datos.Cortar}/dependientes")).Textos());
         Assert.Empty((await GetAsync($"/tareas/{v_datos.Cortar}/dependencias")).EnumerateArray());
         Assert.Empty((await GetAsync($"/tareas/{v_datos.Soldar}/dependientes")).EnumerateArray());
     }
@@ -250,12 +223,12 @@ public class TareasTests : IClassFixture<Programa>
     {
         var v_datos = await CreaTareasCargadasAsync();
         JsonElement v_consumos = await GetAsync($"/tareas/{v_datos.Soldar}/consumos");
-        Assert.Equal(new[] { v_datos.Chapa, v_datos.Tubo }, Valores(v_consumos, "Articulo_cod"));
+        Assert.Equal(new[] { v_datos.Chapa, v_datos.Tubo }, v_consumos.Textos("Articulo_cod"));
         Assert.Equal("Chapa", v_consumos[0].GetProperty("Articulo_nom").GetString());
         Assert.Equal("chapa.png", v_consumos[0].GetProperty("Articulo_ima").GetString());
         Assert.Equal("kg", v_consumos[0].GetProperty("Articulo_uni").GetString());
         Assert.Equal(2.5m, v_consumos[0].GetProperty("Cantidad").GetDecimal());
-        Assert.Equal(new[] { "Tubo" }, Valores(await GetAsync($"/tareas/{v_datos.Soldar}/consumos?filtros=Cantidad>3"), "Articulo_nom"));
+        Assert.Equal(new[] { "Tubo" }, (await GetAsync($"/tareas/{v_datos.Soldar}/consumos?filtros=Cantidad>3")).Textos("Articulo_nom"));
     }
 
     [Fact]
@@ -274,7 +247,7 @@ public class TareasTests : IClassFixture<Programa>
     {
         var v_datos = await CreaTareasCargadasAsync();
         JsonElement v_subtareas = await GetAsync($"/tareas/{v_datos.Soldar}/subtareas?orden=-Tiempo");
-        Assert.Equal(new[] { "SOLDAR", "PREPARAR" }, Valores(v_subtareas, "Subtarea_cod"));
+        Assert.Equal(new[] { "SOLDAR", "PREPARAR" }, v_subtareas.Textos("Subtarea_cod"));
         Assert.Equal(90.5m, v_subtareas[0].GetProperty("Tiempo").GetDecimal());
     }
 
@@ -303,20 +276,20 @@ public class TareasTests : IClassFixture<Programa>
             new { Nombre = "Mecanizado", Categoria_cod = v_plan.Secciones })).LeeAsync(201);
         Assert.Equal("Secciones", v_creado.GetProperty("Categoria_nom").GetString());
         Assert.Equal(JsonValueKind.Null, v_creado.GetProperty("Descripcion").ValueKind);
-        string v_familia = await CodAsync($"/planificaciones/{v_plan.Planificacion}/grupos",
+        string v_familia = await _cliente.CreaAsync($"/planificaciones/{v_plan.Planificacion}/grupos",
             new { Nombre = "Familia", Descripcion = "Piezas", Categoria_cod = v_plan.Familias, Datos_extra = new Dictionary<string, string> { ["A"] = "1" } });
-        await CodAsync($"/planificaciones/{v_otro.Planificacion}/grupos", new { Nombre = "Otro", Categoria_cod = v_otro.Secciones });
+        await _cliente.CreaAsync($"/planificaciones/{v_otro.Planificacion}/grupos", new { Nombre = "Otro", Categoria_cod = v_otro.Secciones });
 
         JsonElement v_lista = await GetAsync($"/planificaciones/{v_plan.Planificacion}/grupos?orden=Nombre");
-        Assert.Equal(new[] { v_familia, v_creado.GetProperty("Cod").GetString()! }, Valores(v_lista));
-        Assert.Equal(new[] { "Familia" }, Valores(await GetAsync($"/planificaciones/{v_plan.Planificacion}/grupos?filtros=Categoria_nom=Familias"), "Nombre"));
+        Assert.Equal(new[] { v_familia, v_creado.GetProperty("Cod").GetString()! }, v_lista.Textos());
+        Assert.Equal(new[] { "Familia" }, (await GetAsync($"/planificaciones/{v_plan.Planificacion}/grupos?filtros=Categoria_nom=Familias")).Textos("Nombre"));
     }
 
     [Fact]
     public async Task UnGrupoSeLeeSeAsignaYSeElimina()
     {
         Plan v_plan = await CreaPlanificacionAsync();
-        string v_grupo = await CodAsync($"/planificaciones/{v_plan.Planificacion}/grupos", new { Nombre = "Mecanizado", Categoria_cod = v_plan.Secciones });
+        string v_grupo = await _cliente.CreaAsync($"/planificaciones/{v_plan.Planificacion}/grupos", new { Nombre = "Mecanizado", Categoria_cod = v_plan.Secciones });
         JsonElement v_ficha = await GetAsync($"/grupos/{v_grupo}");
         Assert.Equal("Mecanizado", v_ficha.GetProperty("Nombre").GetString());
         Assert.Equal(v_plan.Planificacion, v_ficha.GetProperty("Planificacion_cod").GetString());
@@ -339,7 +312,7 @@ public class TareasTests : IClassFixture<Programa>
         string v_ruta = $"/planificaciones/{v_plan.Planificacion}/grupos";
         await (await _cliente.PostAsJsonAsync(v_ruta, new { Nombre = "G", Categoria_cod = v_plan.Maquinas })).LeeAsync(400);
         await (await _cliente.PostAsJsonAsync(v_ruta, new { Nombre = "G", Categoria_cod = v_otro.Secciones })).LeeAsync(404);
-        string v_grupo = await CodAsync(v_ruta, new { Nombre = "G", Categoria_cod = v_plan.Secciones });
+        string v_grupo = await _cliente.CreaAsync(v_ruta, new { Nombre = "G", Categoria_cod = v_plan.Secciones });
         await (await _cliente.PutAsJsonAsync($"/grupos/{v_grupo}", new { Nombre = "G", Categoria_cod = v_plan.Fabricacion })).LeeAsync(400);
         await (await _cliente.PutAsJsonAsync("/grupos/nada", new { Nombre = "G", Categoria_cod = v_plan.Secciones })).LeeAsync(404);
         Assert.Equal(v_plan.Secciones, (await GetAsync($"/grupos/{v_grupo}")).GetProperty("Categoria_cod").GetString());
@@ -350,10 +323,10 @@ public class TareasTests : IClassFixture<Programa>
     {
         var v_datos = await CreaTareasCargadasAsync();
         string v_planificacion = v_datos.Plan.Planificacion;
-        string v_familia = await CodAsync($"/planificaciones/{v_planificacion}/grupos", new { Nombre = "Familia", Categoria_cod = v_datos.Plan.Familias });
-        string v_urgentes = await CodAsync($"/planificaciones/{v_planificacion}/grupos", new { Nombre = "Urgentes", Categoria_cod = v_datos.Plan.Familias });
-        string v_seccion = await CodAsync($"/planificaciones/{v_planificacion}/grupos", new { Nombre = "Sección", Categoria_cod = v_datos.Plan.Secciones });
-        await RecargaAsync(v_planificacion, new
+        string v_familia = await _cliente.CreaAsync($"/planificaciones/{v_planificacion}/grupos", new { Nombre = "Familia", Categoria_cod = v_datos.Plan.Familias });
+        string v_urgentes = await _cliente.CreaAsync($"/planificaciones/{v_planificacion}/grupos", new { Nombre = "Urgentes", Categoria_cod = v_datos.Plan.Familias });
+        string v_seccion = await _cliente.CreaAsync($"/planificaciones/{v_planificacion}/grupos", new { Nombre = "Sección", Categoria_cod = v_datos.Plan.Secciones });
+        await _cliente.RecargaAsync(_programa, v_planificacion, new
         {
             Grupos = new Dictionary<string, object>
             {
@@ -363,17 +336,17 @@ public class TareasTests : IClassFixture<Programa>
             }
         });
 
-        Assert.Equal(new[] { v_datos.Soldar, v_datos.Cortar }, Valores(await GetAsync($"/grupos/{v_familia}/tareas")));
+        Assert.Equal(new[] { v_datos.Soldar, v_datos.Cortar }, (await GetAsync($"/grupos/{v_familia}/tareas")).Textos());
         JsonElement v_filtradas = await GetAsync($"/grupos/{v_familia}/tareas?filtros=Nombre=Cortar");
         Assert.Equal("Fabricación", Assert.Single(v_filtradas.EnumerateArray()).GetProperty("Categoria_nom").GetString());
         Assert.Empty((await GetAsync($"/grupos/{v_seccion}/tareas")).EnumerateArray());
 
-        Assert.Equal(new[] { v_familia, v_urgentes }, Valores(await GetAsync($"/tareas/{v_datos.Soldar}/grupos")));
-        Assert.Equal(new[] { v_familia }, Valores(await GetAsync($"/tareas/{v_datos.Cortar}/grupos")));
-        Assert.Equal(new[] { "Urgentes" }, Valores(await GetAsync($"/tareas/{v_datos.Soldar}/grupos?orden=-Nombre&elementos=1"), "Nombre"));
+        Assert.Equal(new[] { v_familia, v_urgentes }, (await GetAsync($"/tareas/{v_datos.Soldar}/grupos")).Textos());
+        Assert.Equal(new[] { v_familia }, (await GetAsync($"/tareas/{v_datos.Cortar}/grupos")).Textos());
+        Assert.Equal(new[] { "Urgentes" }, (await GetAsync($"/tareas/{v_datos.Soldar}/grupos?orden=-Nombre&elementos=1")).Textos("Nombre"));
 
         JsonElement v_del_torno = await GetAsync($"/recursos/{v_datos.Torno}/grupos");
-        Assert.Equal(new[] { v_seccion }, Valores(v_del_torno));
+        Assert.Equal(new[] { v_seccion }, v_del_torno.Textos());
         Assert.Equal("Secciones", v_del_torno[0].GetProperty("Categoria_nom").GetString());
         Assert.Empty((await GetAsync($"/recursos/{v_datos.Fresa}/grupos")).EnumerateArray());
     }
