@@ -1,8 +1,6 @@
 using System.Net;
 using System.Net.Http.Json;
 using System.Text.Json;
-using Microsoft.Extensions.DependencyInjection;
-using Dalrazo.Planner.Api.CasosDeUso;
 
 namespace Dalrazo.Planner.Api.Tests;
 
@@ -21,7 +19,7 @@ public class PlanificacionesTests : IClassFixture<Programa>
     /// Una configuración con un filtro de dos campos (de 1 a 2 valores) y otro de un campo, y una
     /// empresa con ella.
     /// </summary>
-    private async Task<(string Empresa, string Filtro, string Otro)> PreparaAsync()
+    private async Task<(string Empresa, string Filtro, string Otro, string Configuracion)> PreparaAsync()
     {
         string v_configuracion = await CodAsync("/configuraciones", new { Nombre = "Taller", Modo_cod = "ADELANTE", Reglas_cod = new[] { "CAPACIDAD" }, Particion = false, Semana = "Lunes" });
         string v_filtro = await CodAsync($"/configuraciones/{v_configuracion}/filtros", new
@@ -33,7 +31,7 @@ public class PlanificacionesTests : IClassFixture<Programa>
         {
             Seccion = 1, Tipo_valores = "libres", Cantidad_min = 0, Repetible = false, Campos = new object[] { new { Etiqueta = "Línea", Nullable = true, Tipo = "Texto" } }
         });
-        return (await CodAsync("/empresas", new { Nombre = "Norte", Configuracion_cod = v_configuracion }), v_filtro, v_otro);
+        return (await CodAsync("/empresas", new { Nombre = "Norte", Configuracion_cod = v_configuracion }), v_filtro, v_otro, v_configuracion);
     }
 
     private async Task<string> CodAsync(string p_ruta, object p_cuerpo)
@@ -55,7 +53,7 @@ public class PlanificacionesTests : IClassFixture<Programa>
     [Fact]
     public async Task DosPlanesSeCreanListanYLeenConLaConfiguracionDeSuEmpresa()
     {
-        (string v_empresa, string v_filtro, _) = await PreparaAsync();
+        (string v_empresa, string v_filtro, _, _) = await PreparaAsync();
         var v_creado = await (await _cliente.PostAsJsonAsync($"/empresas/{v_empresa}/planificaciones", Plan("Semana 2", v_filtro))).LeeAsync(201);
         await CreaPlanAsync(v_empresa, v_filtro, "Semana 3");
         Assert.Equal("Taller", v_creado.GetProperty("Configuracion_nom").GetString());
@@ -84,7 +82,7 @@ public class PlanificacionesTests : IClassFixture<Programa>
     [InlineData("nombre", 400)]
     public async Task CrearConDatosQueNoEncajanSeRechaza(string p_caso, int p_estado)
     {
-        (string v_empresa, string v_filtro, string v_otro) = await PreparaAsync();
+        (string v_empresa, string v_filtro, string v_otro, _) = await PreparaAsync();
         string v_valor = $$"""{"Filtro_cod":"{{v_filtro}}","Valores":[{"Campos":["Corte",1]}]}""";
         string v_filtros = p_caso switch
         {
@@ -103,7 +101,7 @@ public class PlanificacionesTests : IClassFixture<Programa>
     [Fact]
     public async Task AsignarSustituyeNombreFechasYFiltros()
     {
-        (string v_empresa, string v_filtro, string v_otro) = await PreparaAsync();
+        (string v_empresa, string v_filtro, string v_otro, _) = await PreparaAsync();
         string v_plan = await CreaPlanAsync(v_empresa, v_filtro);
         var v_asignado = await (await _cliente.PutAsJsonAsync($"/planificaciones/{v_plan}",
             Json($$"""{"Nombre":"Otra","Inicio":"2026-02-02","Fin":"2026-02-06","Filtros":[{"Filtro_cod":"{{v_otro}}","Valores":[{"Campos":[null]}]}]}"""))).LeeAsync();
@@ -117,7 +115,7 @@ public class PlanificacionesTests : IClassFixture<Programa>
     [Fact]
     public async Task ModificarDevuelveElPlanOLasOperacionesYUnResultadoMaloNoSeGuarda()
     {
-        (string v_empresa, string v_filtro, _) = await PreparaAsync();
+        (string v_empresa, string v_filtro, _, _) = await PreparaAsync();
         string v_plan = await CreaPlanAsync(v_empresa, v_filtro);
         var v_modificado = await (await _cliente.PatchJsonAsync($"/planificaciones/{v_plan}",
             new[] { new { op = "replace", path = "/Nombre", value = "Nueva" }, new { op = "replace", path = "/Fin", value = "2026-01-16" } })).LeeAsync();
@@ -138,19 +136,21 @@ public class PlanificacionesTests : IClassFixture<Programa>
     }
 
     [Fact]
-    public async Task EliminarQuitaElPlanYUnaSegundaVezEs404()
+    public async Task EliminarQuitaElPlanConLoSuyoYUnaSegundaVezEs404()
     {
-        (string v_empresa, string v_filtro, _) = await PreparaAsync();
+        (string v_empresa, string v_filtro, _, _) = await PreparaAsync();
         string v_plan = await CreaPlanAsync(v_empresa, v_filtro);
+        string v_articulo = await CodAsync($"/planificaciones/{v_plan}/articulos", new { Nombre = "Chapa", Unidad = "kg" });
         Assert.Equal(HttpStatusCode.NoContent, (await _cliente.DeleteAsync($"/planificaciones/{v_plan}")).StatusCode);
         await (await _cliente.GetAsync($"/planificaciones/{v_plan}")).LeeAsync(404);
+        await (await _cliente.GetAsync($"/articulos/{v_articulo}")).LeeAsync(404);
         await (await _cliente.DeleteAsync($"/planificaciones/{v_plan}")).LeeAsync(404);
     }
 
     [Fact]
     public async Task FiltrosDelPlanSeListanLeenAsignanYModifican()
     {
-        (string v_empresa, string v_filtro, _) = await PreparaAsync();
+        (string v_empresa, string v_filtro, _, _) = await PreparaAsync();
         string v_plan = await CreaPlanAsync(v_empresa, v_filtro);
         var v_lista = await (await _cliente.GetAsync($"/planificaciones/{v_plan}/filtros?filtros=Filtro_cod={v_filtro}")).LeeAsync();
         Assert.Equal("Corte", Assert.Single(v_lista.EnumerateArray()).GetProperty("Valores")[0].GetProperty("Campos")[0].GetProperty("Valor").GetString());
@@ -175,7 +175,7 @@ public class PlanificacionesTests : IClassFixture<Programa>
     [Fact]
     public async Task FiltrosQueElPlanNoLlevaO404YValoresQueNoEncajan400()
     {
-        (string v_empresa, string v_filtro, string v_otro) = await PreparaAsync();
+        (string v_empresa, string v_filtro, string v_otro, _) = await PreparaAsync();
         string v_plan = await CreaPlanAsync(v_empresa, v_filtro);
         await (await _cliente.GetAsync($"/planificaciones/{v_plan}/filtros/{v_otro}")).LeeAsync(404);
         await (await _cliente.GetAsync("/planificaciones/nada/filtros")).LeeAsync(404);
@@ -189,7 +189,7 @@ public class PlanificacionesTests : IClassFixture<Programa>
     [Fact]
     public async Task RecargarMarcaElPlanCargadoYUnPlanQueNoExisteEs404()
     {
-        (string v_empresa, string v_filtro, _) = await PreparaAsync();
+        (string v_empresa, string v_filtro, _, _) = await PreparaAsync();
         string v_plan = await CreaPlanAsync(v_empresa, v_filtro);
         Assert.Equal(HttpStatusCode.Accepted, (await _cliente.PostAsync($"/planificaciones/{v_plan}/recarga", null)).StatusCode);
         var v_ficha = await (await _cliente.GetAsync($"/planificaciones/{v_plan}")).LeeAsync();
@@ -198,51 +198,56 @@ public class PlanificacionesTests : IClassFixture<Programa>
         await (await _cliente.PostAsync("/planificaciones/nada/recarga", null)).LeeAsync(404);
     }
 
-    /// <summary>
-    /// PROVISIONAL: hasta que tareas y recursos estén en main, las tareas, el recurso y el grupo se
-    /// escriben en el almacén y se leen de él.
-    /// </summary>
+    private Task<string> TareaAsync(string p_plan, string p_categoria) =>
+        CodAsync($"/planificaciones/{p_plan}/tareas", new { Nombre = "Cortar", Categoria_cod = p_categoria, Creacion = "2026-01-02T09:00:00", Subcontratada = false });
+
+    private async Task<string[]> CodsAsync(string p_ruta) =>
+        (await (await _cliente.GetAsync(p_ruta)).LeeAsync()).EnumerateArray().Select(v_elemento => v_elemento.GetProperty("Cod").GetString()!).ToArray();
+
     [Fact]
-    public async Task RecargarEscribeLasListasDeLoQueElFicheroNombraDelPlan()
+    public async Task RecargarEscribeLasListasDeLoQueElFicheroNombraDelPlanYLoDemasLasConserva()
     {
-        (string v_empresa, string v_filtro, _) = await PreparaAsync();
+        (string v_empresa, string v_filtro, _, string v_configuracion) = await PreparaAsync();
         string v_plan = await CreaPlanAsync(v_empresa, v_filtro), v_otro_plan = await CreaPlanAsync(v_empresa, v_filtro);
-        Almacen v_almacen = _programa.Services.GetRequiredService<Almacen>();
-        Tarea v_tarea = new() { Cod = "T1", Planificacion_cod = v_plan }, v_quieta = new() { Cod = "T2", Planificacion_cod = v_plan, Dependencias_cod = { "T1" } }, v_ajena = new() { Cod = "T3", Planificacion_cod = v_otro_plan };
-        Recurso v_recurso = new() { Cod = "R1", Planificacion_cod = v_plan };
-        Grupo v_grupo = new() { Cod = "G1", Planificacion_cod = v_plan };
-        lock (v_almacen.Cerrojo)
+        string v_de_tareas = await CodAsync($"/configuraciones/{v_configuracion}/categorias", new { Nombre = "Operaciones", Tipo = "Tarea", Grupal = false });
+        string v_de_recursos = await CodAsync($"/configuraciones/{v_configuracion}/categorias", new { Nombre = "Máquinas", Tipo = "Recurso", Grupal = false });
+        string v_de_grupos = await CodAsync($"/configuraciones/{v_configuracion}/categorias", new { Nombre = "Pedidos", Tipo = "Tarea", Grupal = true });
+        string v_subtarea = await CodAsync($"/configuraciones/{v_configuracion}/subtareas", new { Nombre = "Preparación", Ajustable = true, Tipo = "Inicial" });
+        string v_articulo = await CodAsync($"/planificaciones/{v_plan}/articulos", new { Nombre = "Chapa", Unidad = "kg" });
+        string v_t1 = await TareaAsync(v_plan, v_de_tareas), v_t2 = await TareaAsync(v_plan, v_de_tareas), v_ajena = await TareaAsync(v_otro_plan, v_de_tareas);
+        string v_recurso = await CodAsync($"/planificaciones/{v_plan}/recursos", new { Nombre = "Torno", Categoria_cod = v_de_recursos });
+        string v_grupo = await CodAsync($"/planificaciones/{v_plan}/grupos", new { Nombre = "Pedido 1", Categoria_cod = v_de_grupos });
+
+        async Task RecargaAsync(string p_tareas)
         {
-            v_almacen.Tareas.AddRange([v_tarea, v_quieta, v_ajena]);
-            v_almacen.Recursos.Add(v_recurso);
-            v_almacen.Grupos.Add(v_grupo);
+            File.WriteAllText(_programa.Produccion, $$"""
+                { "{{v_plan}}": { "Tareas": { {{p_tareas}} },
+                    "Recursos": { "{{v_recurso}}": { "Capacidades": [ { "Inicio": "2026-01-05T08:00:00", "Fin": "2026-01-05T16:00:00", "Tiempo": 480 } ] } },
+                    "Grupos": { "{{v_grupo}}": { "Tareas_cod": [ "{{v_t1}}", "{{v_t2}}" ] } } } }
+                """);
+            Assert.Equal(HttpStatusCode.Accepted, (await _cliente.PostAsync($"/planificaciones/{v_plan}/recarga", null)).StatusCode);
         }
-        File.WriteAllText(_programa.Produccion, $$"""
-            { "{{v_plan}}": {
-                "Tareas": {
-                  "T1": { "Recursos": [ { "N_recurso": 1, "Tipo": "Máquina", "N_opcion_por_defecto": 1, "Opciones": [ { "N_opcion": 1, "Recurso_cod": "R1" } ] } ],
-                          "Dependencias_cod": [], "Consumos": [ { "Articulo_cod": "A1", "Cantidad": 2 } ],
-                          "Productos": [ { "Articulo_cod": "A2", "Cantidad": 1 } ], "Subtareas": [ { "Subtarea_cod": "S1", "Tiempo": 30 } ] },
-                  "T3": { "Dependencias_cod": [ "T1" ] },
-                  "T9": { "Dependencias_cod": [ "T1" ] } },
-                "Recursos": { "R1": { "Capacidades": [ { "Inicio": "2026-01-05T08:00:00", "Fin": "2026-01-05T16:00:00", "Tiempo": 480 } ] } },
-                "Grupos": { "G1": { "Tareas_cod": [ "T1", "T2" ] } } } }
+        await RecargaAsync($$""" "{{v_t2}}": { "Dependencias_cod": [ "{{v_t1}}" ] } """);
+        await RecargaAsync($$"""
+            "{{v_t1}}": { "Recursos": [ { "N_recurso": 1, "Tipo": "Máquina", "N_opcion_por_defecto": 1, "Opciones": [ { "N_opcion": 1, "Recurso_cod": "{{v_recurso}}" } ] } ],
+                          "Consumos": [ { "Articulo_cod": "{{v_articulo}}", "Cantidad": 2 } ], "Subtareas": [ { "Subtarea_cod": "{{v_subtarea}}", "Tiempo": 30 } ] },
+            "{{v_ajena}}": { "Dependencias_cod": [ "{{v_t1}}" ] }, "nada": { "Dependencias_cod": [ "{{v_t1}}" ] }
             """);
-        Assert.Equal(HttpStatusCode.Accepted, (await _cliente.PostAsync($"/planificaciones/{v_plan}/recarga", null)).StatusCode);
-        Assert.Equal(HttpStatusCode.Accepted, (await _cliente.PostAsync($"/planificaciones/{v_otro_plan}/recarga", null)).StatusCode);
-        lock (v_almacen.Cerrojo)
-        {
-            Assert.Equal(1m, Assert.Single(Assert.Single(v_tarea.Recursos).Opciones).Porcentaje);
-            Assert.Equal(2m, Assert.Single(v_tarea.Consumos).Cantidad);
-            Assert.Equal("A2", Assert.Single(v_tarea.Productos).Articulo_cod);
-            Assert.Equal(30m, Assert.Single(v_tarea.Subtareas).Tiempo);
-            Assert.Equal(["T1"], v_quieta.Dependencias_cod);
-            Assert.Empty(v_ajena.Dependencias_cod);
-            Assert.Equal(480m, Assert.Single(v_recurso.Capacidades).Tiempo);
-            Assert.Equal(["T1", "T2"], v_grupo.Tareas_cod);
-            Assert.Empty(v_grupo.Recursos_cod);
-        }
-        var v_ficha = await (await _cliente.GetAsync($"/planificaciones/{v_otro_plan}")).LeeAsync();
+
+        Assert.Single((await (await _cliente.GetAsync($"/tareas/{v_t1}/recursos")).LeeAsync()).EnumerateArray());
+        Assert.Equal(2m, Assert.Single((await (await _cliente.GetAsync($"/tareas/{v_t1}/consumos")).LeeAsync()).EnumerateArray()).GetProperty("Cantidad").GetDecimal());
+        Assert.Single((await (await _cliente.GetAsync($"/tareas/{v_t1}/subtareas")).LeeAsync()).EnumerateArray());
+        Assert.Equal([v_t1], await CodsAsync($"/tareas/{v_t2}/dependencias"));
+        Assert.Empty(await CodsAsync($"/tareas/{v_ajena}/dependencias"));
+        Assert.Equal([v_t1, v_t2], await CodsAsync($"/grupos/{v_grupo}/tareas"));
+        Assert.Equal(480m, (await (await _cliente.GetAsync($"/recursos/{v_recurso}")).LeeAsync()).GetProperty("Tiempo").GetDecimal());
+        var v_ficha = await (await _cliente.GetAsync($"/planificaciones/{v_plan}")).LeeAsync();
+        Assert.Equal(2, v_ficha.GetProperty("Cantidad_tareas").GetInt32());
         Assert.Equal("SinAplicar", v_ficha.GetProperty("Estado").GetString());
+
+        // Un plan que el fichero no nombra no carga nada, pero queda cargado.
+        Assert.Equal(HttpStatusCode.Accepted, (await _cliente.PostAsync($"/planificaciones/{v_otro_plan}/recarga", null)).StatusCode);
+        Assert.Equal("SinAplicar", (await (await _cliente.GetAsync($"/planificaciones/{v_otro_plan}")).LeeAsync()).GetProperty("Estado").GetString());
+        Assert.Empty(await CodsAsync($"/tareas/{v_ajena}/dependencias"));
     }
 }
