@@ -1,3 +1,5 @@
+using System.ComponentModel.DataAnnotations;
+
 namespace Dalrazo.Planner.Api.CasosDeUso;
 
 /// <summary>The in-memory store: one collection per top-level entity (users, modes and rules come from settings).</summary>
@@ -162,6 +164,7 @@ public partial class FiltroCampo
     /// <summary>Name.</summary>
     public string Nombre { get; set; } = "";
     /// <summary>Label.</summary>
+    [Required, MaxLength(100)]
     public string Etiqueta { get; set; } = "";
     /// <summary>Whether the field may be empty.</summary>
     public bool Nullable { get; set; }
@@ -178,6 +181,7 @@ public partial class FiltroCampo
     /// <summary>Most value.</summary>
     public object? Valor_max { get; set; }
     /// <summary>JavaScript pattern of the value.</summary>
+    [MaxLength(200)]
     public string? Patron { get; set; }
 }
 

@@ -64,12 +64,12 @@ public class ActividadesTests : IClassFixture<Programa>
         string v_escenario = await _cliente.CreaAsync($"/planificaciones/{v_plan}/escenarios", new { Nombre = "Base" });
         await (await _cliente.PostAsync($"/escenarios/{v_escenario}/replanifica", null)).LeeAsync(202);
         JsonElement[] v_actividades = await EsperaActividadesAsync(v_escenario, p_actividades => p_actividades.Length == 2);
-        return new Plan(v_configuracion, v_plan, v_escenario, v_cat_tarea, v_preparacion, v_corte, v_torno, v_fresa, v_grupo, v_t1, v_t2,
+        return new Plan(v_configuracion, v_plan, v_escenario, v_cat_tarea, v_cat_grupo, v_preparacion, v_corte, v_torno, v_fresa, v_grupo, v_t1, v_t2,
             v_actividades.Single(v_a => v_a.GetProperty("Tarea_cod").GetString() == v_t1).GetProperty("Cod").GetString()!,
             v_actividades.Single(v_a => v_a.GetProperty("Tarea_cod").GetString() == v_t2).GetProperty("Cod").GetString()!);
     }
 
-    private record Plan(string Configuracion, string Cod, string Escenario, string Cat_tarea, string Preparacion, string Corte, string Torno, string Fresa, string Grupo, string T1, string T2, string A1, string A2);
+    private record Plan(string Configuracion, string Cod, string Escenario, string Cat_tarea, string Cat_grupo, string Preparacion, string Corte, string Torno, string Fresa, string Grupo, string T1, string T2, string A1, string A2);
 
     /// <summary>
     /// Lee las actividades del escenario, ya planificado, hasta que cumplen p_cumple (unos 5 s como mucho).
@@ -157,6 +157,7 @@ public class ActividadesTests : IClassFixture<Programa>
 
         await (await _cliente.PutAsJsonAsync($"/actividades/{v_plan.A1}", new { Previa_cod = "no-existe", Subcontratada = false, Bloqueada = false })).LeeAsync(404);
         await (await _cliente.PutAsJsonAsync($"/actividades/{v_plan.A1}", new { Subcontratada = false, Bloqueada = false, Tarea = v_tarea with { Categoria_cod = "no-existe" } })).LeeAsync(404);
+        await (await _cliente.PutAsJsonAsync($"/actividades/{v_plan.A1}", new { Subcontratada = false, Bloqueada = false, Tarea = v_tarea with { Categoria_cod = v_plan.Cat_grupo } })).LeeAsync(400);
         await (await _cliente.PutAsJsonAsync("/actividades/no-existe", new { Subcontratada = false, Bloqueada = false })).LeeAsync(404);
     }
 
@@ -173,6 +174,11 @@ public class ActividadesTests : IClassFixture<Programa>
 
         await (await _cliente.PatchJsonAsync($"/actividades/{v_plan.A1}", new[] { new { op = "replace", path = "/Tiempo", value = 5 } })).LeeAsync(400);
         await (await _cliente.PatchJsonAsync($"/actividades/{v_plan.A1}", new[] { new { op = "replace", path = "/Previa_cod", value = "no-existe" } })).LeeAsync(404);
+        await (await _cliente.PatchJsonAsync($"/actividades/{v_plan.A1}", new[] { new { op = "replace", path = "/Tarea/Categoria_cod", value = v_plan.Cat_grupo } })).LeeAsync(400);
+        await (await _cliente.PatchJsonAsync($"/actividades/{v_plan.A1}", new[] { new { op = "replace", path = "/Tarea/Nombre", value = new string('x', 45) } })).LeeAsync(400);
+        await (await _cliente.PatchJsonAsync($"/actividades/{v_plan.A1}", new[] { new { op = "replace", path = "/Tarea/Nombre", value = "" } })).LeeAsync(400);
+        JsonElement v_tarea = (await FichaAsync(v_plan.A1)).GetProperty("Tarea");
+        Assert.Equal(("Eje corto", v_plan.Cat_tarea), (v_tarea.GetProperty("Nombre").GetString(), v_tarea.GetProperty("Categoria_cod").GetString()));
     }
 
     [Theory]

@@ -145,6 +145,8 @@ public class FiltrosTests : IClassFixture<Programa>
     [InlineData("/Campos/0/Tipo", "Color")]
     [InlineData("/Campos", null)]
     [InlineData("/Nada", "x")]
+    [InlineData("/Etiqueta", "Una etiqueta de ciento un caracteres, uno más de los cien que admite la PUT del filtro en su etiqueta")]
+    [InlineData("/Campos/0/Etiqueta", null)]
     public async Task UnParcheQueDejaElFiltroMalEs400YNoLoCambia(string p_ruta, string? p_valor)
     {
         string v_filtro = await FiltroAsync();

@@ -1,5 +1,6 @@
 using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Actividades;
+using Dalrazo.Planner.Api.CasosDeUso.Tareas;
 using Ficha = Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Actividades.IActividadesAsigna.Actividad;
 
 namespace Dalrazo.Planner.Api.CasosDeUso.Actividades;
@@ -205,6 +206,7 @@ internal static class ActividadesComun
     /// Asigna los datos a la actividad y, si vienen los de la tarea, a su tarea.
     /// </summary>
     /// <exception cref="InexistenciaException">La previa o la siguiente no es del escenario, o la categoría no es de la configuración.</exception>
+    /// <exception cref="ParametrosIncorrectosException">La categoría es de recursos o grupal.</exception>
     public static void Asigna(Almacen p_almacen, Actividad p_actividad, Asignables p_datos)
     {
         foreach (string? v_cod in new[] { p_datos.Siguiente_cod, p_datos.Previa_cod })
@@ -218,11 +220,7 @@ internal static class ActividadesComun
         {
             Tarea v_tarea = p_almacen.Tareas.FirstOrDefault(v_tarea => v_tarea.Cod == p_actividad.Tarea_cod)
                 ?? throw new InexistenciaException($"No existe la tarea '{p_actividad.Tarea_cod}'.");
-            string? v_configuracion_cod = p_almacen.Planificaciones.FirstOrDefault(v_planificacion => v_planificacion.Cod == v_tarea.Planificacion_cod)?.Configuracion_cod;
-            if (!p_almacen.Categorias.Any(v_categoria => v_categoria.Cod == p_datos.Tarea.Categoria_cod && v_categoria.Configuracion_cod == v_configuracion_cod))
-            {
-                throw new InexistenciaException($"No existe la categoría '{p_datos.Tarea.Categoria_cod}' en la configuración de la planificación.");
-            }
+            p_almacen.DameCategoriaDeTarea(p_almacen.DamePlanificacion(v_tarea.Planificacion_cod), p_datos.Tarea.Categoria_cod);
             v_tarea.Nombre = p_datos.Tarea.Nombre;
             v_tarea.Descripcion = p_datos.Tarea.Descripcion;
             v_tarea.Imagen = p_datos.Tarea.Imagen;

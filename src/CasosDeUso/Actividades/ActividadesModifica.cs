@@ -1,3 +1,5 @@
+using System.ComponentModel.DataAnnotations;
+using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Jsons.Modelos;
 using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Actividades;
 
@@ -28,7 +30,8 @@ public class ActividadesModifica : IActividadesModifica
     }
 
     /// <summary>
-    /// Aplica las operaciones a los datos asignables de la actividad (y de su tarea) y los asigna.
+    /// Aplica las operaciones a los datos asignables de la actividad (y de su tarea) y, si cumplen
+    /// las reglas de la PUT, los asigna.
     /// </summary>
     private Actividad Modifica(string p_actividad_cod, JsonPatchOperacion[] p_operaciones)
     {
@@ -47,6 +50,11 @@ public class ActividadesModifica : IActividadesModifica
             Tarea = v_tarea == null ? null : new IActividadesAsigna.ActividadTarea(v_tarea.Nombre, v_tarea.Descripcion, v_tarea.Imagen, v_tarea.Categoria_cod, v_tarea.Creacion, v_tarea.Plazo, v_tarea.Subcontratada, v_tarea.Datos_extra)
         };
         Parches.Aplica(v_datos, p_operaciones);
+        List<ValidationResult> v_errores = new();
+        if (v_datos.Tarea != null && !Validator.TryValidateObject(v_datos.Tarea, new ValidationContext(v_datos.Tarea), v_errores, true))
+        {
+            throw new ParametrosIncorrectosException(string.Join(" ", v_errores.Select(v_error => v_error.ErrorMessage)));
+        }
         ActividadesComun.Asigna(_almacen, v_actividad, v_datos);
         return v_actividad;
     }

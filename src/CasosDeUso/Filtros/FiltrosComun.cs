@@ -1,3 +1,4 @@
+using System.ComponentModel.DataAnnotations;
 using System.Globalization;
 using System.Text.Json;
 using System.Text.RegularExpressions;
@@ -12,7 +13,9 @@ namespace Dalrazo.Planner.Api.CasosDeUso.Filtros;
 public class DatosFiltro
 {
     public int Seccion { get; set; }
+    [MaxLength(100)]
     public string? Etiqueta_seccion { get; set; }
+    [MaxLength(100)]
     public string? Etiqueta { get; set; }
     public string Tipo_valores { get; set; } = "";
     public int Cantidad_min { get; set; }
@@ -118,12 +121,17 @@ public static class FiltrosComun
     /// su posición desde 1 (las peticiones no traen nombres): las opciones dan sus valores por ese
     /// nombre.
     /// </summary>
-    /// <exception cref="ParametrosIncorrectosException">Un tipo no es de los conocidos o falta un campo.</exception>
+    /// <exception cref="ParametrosIncorrectosException">Un tipo no es de los conocidos, falta un campo o una etiqueta o un patrón no cumple las reglas de la PUT.</exception>
     public static void Asigna(Filtro p_filtro, DatosFiltro p_datos)
     {
         if (p_datos.Campos == null || p_datos.Campos.Any(v_campo => v_campo == null))
         {
             throw new ParametrosIncorrectosException("Los campos del filtro no pueden ser nulos.");
+        }
+        List<ValidationResult> v_errores = new();
+        if (p_datos.Campos.Prepend<object>(p_datos).Any(v_datos => !Validator.TryValidateObject(v_datos, new ValidationContext(v_datos), v_errores, true)))
+        {
+            throw new ParametrosIncorrectosException(string.Join(" ", v_errores.Select(v_error => v_error.ErrorMessage)));
         }
         string v_tipo_valores = Tipo(TiposValores, p_datos.Tipo_valores);
         List<FiltroCampo> v_campos = p_datos.Campos.Select((v_campo, v_posicion) => new FiltroCampo

@@ -1,3 +1,5 @@
+using System.ComponentModel.DataAnnotations;
+
 namespace Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Actividades;
 
 /// <summary>
@@ -9,9 +11,9 @@ public interface IActividadesAsigna
     Task<Actividad> EjecutaAsync(string p_actividad_cod, string? p_siguiente_cod, string? p_previa_cod, bool p_subcontratada, bool p_bloqueada, DateTime? p_inicio_min, DateTime? p_inicio_max, DateTime? p_fin_min, DateTime? p_fin_max, ActividadTarea? p_tarea);
 
     /// <summary>
-    /// Datos que se asignan a la tarea de la actividad.
+    /// Datos que se asignan a la tarea de la actividad, con las reglas de la PUT.
     /// </summary>
-    public record ActividadTarea(string Nombre, string? Descripcion, string? Imagen, string Categoria_cod, DateTime Creacion, DateTime? Plazo, bool Subcontratada, Dictionary<string, string>? Datos_extra);
+    public record ActividadTarea([property: Required, MaxLength(40)] string Nombre, [property: MaxLength(40)] string? Descripcion, string? Imagen, [property: Required] string Categoria_cod, DateTime Creacion, DateTime? Plazo, bool Subcontratada, Dictionary<string, string>? Datos_extra);
 
     /// <summary>
     /// Ficha de una actividad; los datos adicionales que no se piden van a null. Las fichas de los
