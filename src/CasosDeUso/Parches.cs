@@ -1,3 +1,4 @@
+using System.ComponentModel.DataAnnotations;
 using System.Text.Json;
 using Microsoft.AspNetCore.JsonPatch.SystemTextJson;
 using Microsoft.AspNetCore.JsonPatch.SystemTextJson.Operations;
@@ -7,7 +8,7 @@ using Dalrazo.Jsons.Modelos;
 namespace Dalrazo.Planner.Api.CasosDeUso;
 
 /// <summary>
-/// Aplicación de operaciones JSON Patch sobre un objeto.
+/// Aplicación de operaciones JSON Patch sobre un objeto y comprobación del resultado.
 /// </summary>
 public static class Parches
 {
@@ -29,5 +30,18 @@ public static class Parches
             throw new ParametrosIncorrectosException(v_excepcion.Message);
         }
         return p_operaciones;
+    }
+
+    /// <summary>
+    /// Comprueba los objetos dados (los nulos se saltan) con las reglas de sus atributos, las de la PUT.
+    /// </summary>
+    /// <exception cref="ParametrosIncorrectosException">Un objeto no cumple sus reglas.</exception>
+    public static void Valida(params object?[] p_objetos)
+    {
+        List<ValidationResult> v_errores = new();
+        if (p_objetos.OfType<object>().Any(v_objeto => !Validator.TryValidateObject(v_objeto, new ValidationContext(v_objeto), v_errores, true)))
+        {
+            throw new ParametrosIncorrectosException(string.Join(" ", v_errores.Select(v_error => v_error.ErrorMessage)));
+        }
     }
 }

@@ -1,5 +1,3 @@
-using System.ComponentModel.DataAnnotations;
-using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Jsons.Modelos;
 using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Actividades;
 
@@ -50,11 +48,7 @@ public class ActividadesModifica : IActividadesModifica
             Tarea = v_tarea == null ? null : new IActividadesAsigna.ActividadTarea(v_tarea.Nombre, v_tarea.Descripcion, v_tarea.Imagen, v_tarea.Categoria_cod, v_tarea.Creacion, v_tarea.Plazo, v_tarea.Subcontratada, v_tarea.Datos_extra)
         };
         Parches.Aplica(v_datos, p_operaciones);
-        List<ValidationResult> v_errores = new();
-        if (v_datos.Tarea != null && !Validator.TryValidateObject(v_datos.Tarea, new ValidationContext(v_datos.Tarea), v_errores, true))
-        {
-            throw new ParametrosIncorrectosException(string.Join(" ", v_errores.Select(v_error => v_error.ErrorMessage)));
-        }
+        Parches.Valida(v_datos.Tarea);
         ActividadesComun.Asigna(_almacen, v_actividad, v_datos);
         return v_actividad;
     }

@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Jsons.Modelos;
 using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Categorias;
 
@@ -44,11 +43,7 @@ public class CategoriasModifica : ICategoriasModifica
             Datos_extra = v_categoria.Datos_extra == null ? null : new(v_categoria.Datos_extra)
         };
         Parches.Aplica(v_copia, p_operaciones);
-        List<ValidationResult> v_errores = new();
-        if (!Validator.TryValidateObject(v_copia, new ValidationContext(v_copia), v_errores, true))
-        {
-            throw new ParametrosIncorrectosException(string.Join(" ", v_errores.Select(v_error => v_error.ErrorMessage)));
-        }
+        Parches.Valida(v_copia);
         v_categoria.Nombre = v_copia.Nombre!;
         v_categoria.Tipo = v_copia.Tipo!;
         v_categoria.Grupal = v_copia.Grupal;

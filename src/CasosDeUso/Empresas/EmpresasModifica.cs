@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Jsons.Modelos;
 using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Empresas;
 
@@ -42,11 +41,7 @@ public class EmpresasModifica : IEmpresasModifica
             Datos_extra = v_empresa.Datos_extra == null ? null : new(v_empresa.Datos_extra)
         };
         Parches.Aplica(v_copia, p_operaciones);
-        List<ValidationResult> v_errores = new();
-        if (!Validator.TryValidateObject(v_copia, new ValidationContext(v_copia), v_errores, true))
-        {
-            throw new ParametrosIncorrectosException(string.Join(" ", v_errores.Select(v_error => v_error.ErrorMessage)));
-        }
+        Parches.Valida(v_copia);
         Empresa.NombreDeConfiguracion(_almacen, v_copia.Configuracion_cod!);
         v_empresa.Nombre = v_copia.Nombre!;
         v_empresa.Configuracion_cod = v_copia.Configuracion_cod!;

@@ -128,11 +128,7 @@ public static class FiltrosComun
         {
             throw new ParametrosIncorrectosException("Los campos del filtro no pueden ser nulos.");
         }
-        List<ValidationResult> v_errores = new();
-        if (p_datos.Campos.Prepend<object>(p_datos).Any(v_datos => !Validator.TryValidateObject(v_datos, new ValidationContext(v_datos), v_errores, true)))
-        {
-            throw new ParametrosIncorrectosException(string.Join(" ", v_errores.Select(v_error => v_error.ErrorMessage)));
-        }
+        Parches.Valida([p_datos, .. p_datos.Campos]);
         string v_tipo_valores = Tipo(TiposValores, p_datos.Tipo_valores);
         List<FiltroCampo> v_campos = p_datos.Campos.Select((v_campo, v_posicion) => new FiltroCampo
         {

@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Jsons.Modelos;
 using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Subtareas;
 
@@ -44,11 +43,7 @@ public class SubtareasModifica : ISubtareasModifica
             Datos_extra = v_subtarea.Datos_extra == null ? null : new(v_subtarea.Datos_extra)
         };
         Parches.Aplica(v_copia, p_operaciones);
-        List<ValidationResult> v_errores = new();
-        if (!Validator.TryValidateObject(v_copia, new ValidationContext(v_copia), v_errores, true))
-        {
-            throw new ParametrosIncorrectosException(string.Join(" ", v_errores.Select(v_error => v_error.ErrorMessage)));
-        }
+        Parches.Valida(v_copia);
         v_subtarea.Nombre = v_copia.Nombre!;
         v_subtarea.Ajustable = v_copia.Ajustable;
         v_subtarea.Tipo = v_copia.Tipo!;
