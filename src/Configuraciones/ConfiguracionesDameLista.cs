@@ -18,10 +18,9 @@ namespace Dalrazo.Planner.Api.Controladores.Configuraciones
 	public class ConfiguracionesDameListaControlador : Controlador<IConfiguracionesDameLista>
 	{
 		/// <summary>
-		/// The documented 200 type is a single item, while the action actually returns a sequence
-		/// of them.
+		/// The documented 200 type is a sequence of items, matching what the action returns.
 		/// </summary>
-		[ProducesResponseType(typeof(ConfiguracionesDameListaOkConfiguracion), StatusCodes.Status200OK, MediaTypeNames.Application.Json)]
+		[ProducesResponseType(typeof(IEnumerable<ConfiguracionesDameListaOkConfiguracion>), StatusCodes.Status200OK, MediaTypeNames.Application.Json)]
 		[HttpGet("")]
 		public async Task<ActionResult<IEnumerable<ConfiguracionesDameListaOkConfiguracion>>> DameLista()
 		{
