@@ -24,11 +24,9 @@ namespace Dalrazo.Planner.Api.Controladores.Configuraciones
 		[ProducesResponseType(typeof(ConfiguracionesAsignaOkConfiguracion), StatusCodes.Status200OK, MediaTypeNames.Application.Json)]
 		[ProducesResponseType(typeof(ConfiguracionesAsignaProhibidoRespuesta), StatusCodes.Status403Forbidden, MediaTypeNames.Application.Json)]
 		[HttpPost("{cod}")]
-		public async Task<ActionResult<ConfiguracionesAsignaOkConfiguracion>> Asigna([Required] string cod)
+		public async Task<ActionResult<ConfiguracionesAsignaOkConfiguracion>> Asigna([Required] string cod, [FromBody] ConfiguracionesAsignaConfiguracion p_peticion)
 		{
-			// The code travels only in the route; the request carries no body and no other
-			// argument reaches the use case.
-			var resultado = await _casosDeUso.EjecutaAsync(cod: cod);
+			var resultado = await _casosDeUso.EjecutaAsync(cod, p_peticion);
 			// The mapper is passed as a method group, so the conversion to the response model
 			// happens inside DevuelveOkAsync rather than here.
 			return await DevuelveOkAsync(resultado.AModeloDeRespuesta);

@@ -56,8 +56,7 @@ namespace Dalrazo.Planner.Api.Controladores.Configuraciones
 		[Required]
 		public bool Particion { get; init; }
 		/// <summary>
-		/// The week is never null in this response, while the modification response declares it
-		/// nullable.
+		/// The week is never null in this response.
 		/// </summary>
 		public ConfiguracionesDameFichaOkConfiguracionSemana Semana { get; init; }
 

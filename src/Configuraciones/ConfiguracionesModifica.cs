@@ -1,6 +1,7 @@
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
+using Dalrazo.Jsons.Modelos;
 using Dalrazo.Mvc.Controladores;
 using Dalrazo.Planner.Api.CasosDeUso.Abstracciones.Configuraciones;
 using System.ComponentModel.DataAnnotations;
@@ -17,16 +18,13 @@ namespace Dalrazo.Planner.Api.Controladores.Configuraciones
 	[Produces(MediaTypeNames.Application.Json)]
 	public class ConfiguracionesModificaControlador : Controlador<IConfiguracionesModifica>
 	{
-		/// <summary>
-		/// This endpoint declares only a 200 response, with no 403 or 404.
-		/// </summary>
 		[ProducesResponseType(typeof(ConfiguracionesModificaOkConfiguracion), StatusCodes.Status200OK, MediaTypeNames.Application.Json)]
+		[ProducesResponseType(typeof(ConfiguracionesModificaProhibidoRespuesta), StatusCodes.Status403Forbidden, MediaTypeNames.Application.Json)]
+		[ProducesResponseType(typeof(ConfiguracionesModificaNoEncontradoRespuesta), StatusCodes.Status404NotFound, MediaTypeNames.Application.Json)]
 		[HttpPost("{cod}")]
-		public async Task<ActionResult<ConfiguracionesModificaOkConfiguracion>> Modifica([Required] string cod)
+		public async Task<ActionResult<ConfiguracionesModificaOkConfiguracion>> Modifica([Required] string cod, [FromBody, Required] JsonPatchOperacion[] p_peticion)
 		{
-			// Only the code is sent to the use case; nothing from the request body is bound, so
-			// the new values cannot come from this action.
-			var resultado = await _casosDeUso.EjecutaAsync(cod: cod);
+			var resultado = await _casosDeUso.EjecutaAsync(cod, p_peticion);
 			return await DevuelveOkAsync(resultado.AModeloDeRespuesta);
 		}
 	}
@@ -55,13 +53,9 @@ namespace Dalrazo.Planner.Api.Controladores.Configuraciones
 		public string[] Reglas_cod { get; init; }
 		[Required]
 		public bool Particion { get; init; }
-		/// <summary>
-		/// Semana is nullable here, so a configuration with no week is serialised as null rather
-		/// than being defaulted to Lunes.
-		/// </summary>
-		public ConfiguracionesModificaOkConfiguracionSemana? Semana { get; init; }
+		public ConfiguracionesModificaOkConfiguracionSemana Semana { get; init; }
 
-		public ConfiguracionesModificaOkConfiguracion(string p_cod, string p_nombre, string p_modo_cod, string[] p_reglas_cod, bool p_particion, ConfiguracionesModificaOkConfiguracionSemana? p_semana)
+		public ConfiguracionesModificaOkConfiguracion(string p_cod, string p_nombre, string p_modo_cod, string[] p_reglas_cod, bool p_particion, ConfiguracionesModificaOkConfiguracionSemana p_semana)
 		{
 			Cod = p_cod;
 			Nombre = p_nombre;

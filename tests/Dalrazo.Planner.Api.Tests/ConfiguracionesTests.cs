@@ -154,16 +154,18 @@ public class ConfiguracionesTests : IClassFixture<Programa>
         string v_cod = v_creada.GetProperty("Cod").GetString()!;
         Assert.Contains((await (await v_cliente.GetAsync(v_ruta)).LeeAsync()).EnumerateArray(), v_c => v_c.GetProperty("Cod").GetString() == v_cod);
         Assert.Equal("Antigua", (await (await v_cliente.GetAsync($"{v_ruta}/{v_cod}")).LeeAsync()).GetProperty("Nombre").GetString());
-        // Sin cuerpo, asignar y modificar dejan la configuración como está y la devuelven.
-        var v_asignada = await (await v_cliente.PostAsync($"{v_ruta}/asignacoes/{v_cod}", null)).LeeAsync();
-        Assert.Equal("Domingo", v_asignada.GetProperty("Semana").GetString());
-        var v_modificada = await (await v_cliente.PostAsync($"{v_ruta}/{v_cod}", null)).LeeAsync();
-        Assert.Equal("PLAZO", v_modificada.GetProperty("Modo_cod").GetString());
-        Assert.Equal("Antigua", (await (await v_cliente.GetAsync($"/configuraciones/{v_cod}")).LeeAsync()).GetProperty("Nombre").GetString());
+        // Asignar y modificar toman su cuerpo y guardan el cambio; un cuerpo incorrecto no cambia nada.
+        var v_asignacion = new { Nombre = "Taller 2", Modo_cod = "ATRAS", Reglas_cod = new[] { "CAPACIDAD" }, Particion = true, Semana = "Lunes" };
+        Assert.Equal("ATRAS", (await (await v_cliente.PostAsJsonAsync($"{v_ruta}/asignacoes/{v_cod}", v_asignacion)).LeeAsync()).GetProperty("Modo_cod").GetString());
+        object[] v_operaciones = [new { op = "replace", path = "/Nombre", value = "Cambiada" }];
+        Assert.Equal("Cambiada", (await (await v_cliente.PostAsJsonAsync($"{v_ruta}/{v_cod}", v_operaciones)).LeeAsync()).GetProperty("Nombre").GetString());
+        await (await v_cliente.PostAsJsonAsync($"{v_ruta}/asignacoes/{v_cod}", v_asignacion with { Modo_cod = "NADA" })).LeeAsync(400);
+        var v_guardada = await (await v_cliente.GetAsync($"/configuraciones/{v_cod}")).LeeAsync();
+        Assert.Equal(("Cambiada", "ATRAS", "Lunes"), (v_guardada.GetProperty("Nombre").GetString(), v_guardada.GetProperty("Modo_cod").GetString(), v_guardada.GetProperty("Semana").GetString()));
 
         await (await v_cliente.GetAsync($"{v_ruta}/no-existe")).LeeAsync(404);
-        await (await v_cliente.PostAsync($"{v_ruta}/asignacoes/no-existe", null)).LeeAsync(404);
-        await (await v_cliente.PostAsync($"{v_ruta}/no-existe", null)).LeeAsync(404);
+        await (await v_cliente.PostAsJsonAsync($"{v_ruta}/asignacoes/no-existe", v_asignacion)).LeeAsync(404);
+        await (await v_cliente.PostAsJsonAsync($"{v_ruta}/no-existe", v_operaciones)).LeeAsync(404);
         await (await v_cliente.PostAsJsonAsync(v_ruta, new { Nombre = "Antigua", Modo_cod = "NADA", Reglas_cod = Array.Empty<string>(), Particion = true })).LeeAsync(400);
     }
 }

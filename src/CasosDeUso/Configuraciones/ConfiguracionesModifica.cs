@@ -10,11 +10,11 @@ public class ConfiguracionesModifica : IConfiguracionesModifica
 
     public ConfiguracionesModifica(Almacen p_almacen) => _almacen = p_almacen;
 
-    public Task<IConfiguracionesModifica.Configuracion> EjecutaAsync(string cod, JsonPatchOperacion[]? p_operaciones = null)
+    public Task<IConfiguracionesModifica.Configuracion> EjecutaAsync(string cod, JsonPatchOperacion[] p_operaciones)
     {
         lock (_almacen.Cerrojo)
         {
-            Configuracion v_c = Modifica(cod, p_operaciones ?? [], out _);
+            Configuracion v_c = Modifica(cod, p_operaciones, out _);
             return Task.FromResult(new IConfiguracionesModifica.Configuracion(v_c.Cod, v_c.Nombre, v_c.Modo_cod, v_c.Reglas_cod.ToArray(), v_c.Particion, v_c.DameSemana<IConfiguracionesModifica.Configuracion.ConfiguracionSemana>()));
         }
     }

@@ -11,7 +11,7 @@ public interface IConfiguracionesModifica
     /// <summary>Devuelve la configuración modificada.</summary>
     /// <exception cref="Dalrazo.CasosDeUso.Excepciones.InexistenciaException">No existe la configuración.</exception>
     /// <exception cref="Dalrazo.CasosDeUso.Excepciones.ParametrosIncorrectosException">Una operación falla o el resultado no es válido.</exception>
-    Task<Configuracion> EjecutaAsync(string cod, JsonPatchOperacion[]? p_operaciones = null);
+    Task<Configuracion> EjecutaAsync(string cod, JsonPatchOperacion[] p_operaciones);
 
     /// <summary>Devuelve las operaciones aplicadas.</summary>
     Task<JsonPatchOperacion[]> EjecutaJsonPatchAsync(string p_configuracion_cod, JsonPatchOperacion[] p_operaciones);
