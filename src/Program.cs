@@ -1,4 +1,5 @@
 using Microsoft.AspNetCore.Authentication;
+using Microsoft.AspNetCore.Mvc;
 using Dalrazo.Autenticaciones;
 using Dalrazo.CasosDeUso.Excepciones;
 using Dalrazo.Inyecciones.Configuraciones;
@@ -10,6 +11,7 @@ WebApplicationBuilder v_constructor = WebApplication.CreateBuilder(args);
 // Los modelos dan los nombres de sus campos tal cual y sus propios conversores los textos de los enumerados;
 // lo obligatorio lo marcan sus atributos [Required].
 v_constructor.Services.AddControllers(v_opciones => v_opciones.SuppressImplicitRequiredAttributeForNonNullableReferenceTypes = true).AddJsonOptions(v_opciones => v_opciones.JsonSerializerOptions.PropertyNamingPolicy = null);
+v_constructor.Services.ConfigureHttpJsonOptions(v_opciones => v_opciones.SerializerOptions.PropertyNamingPolicy = null);
 v_constructor.Services.AddAuthentication(AutenticacionPorNombre.Esquema)
     .AddScheme<AuthenticationSchemeOptions, AutenticacionPorNombre>(AutenticacionPorNombre.Esquema, null);
 v_constructor.Services.AddAuthorization();
@@ -46,7 +48,9 @@ v_aplicacion.Use(async (p_contexto, p_siguiente) =>
             OperacionDenegadaException => StatusCodes.Status403Forbidden,
             _ => StatusCodes.Status400BadRequest
         };
-        await Results.Problem(detail: v_excepcion.Message, instance: p_contexto.Request.Path, statusCode: v_estado).ExecuteAsync(p_contexto);
+        // Con los campos de los tipos *NoEncontradoRespuesta y *ProhibidoRespuesta: Status es el código como texto.
+        ProblemDetails v_problema = TypedResults.Problem(detail: v_excepcion.Message, instance: p_contexto.Request.Path, statusCode: v_estado).ProblemDetails;
+        await Results.Json(new { v_problema.Type, v_problema.Title, Status = v_problema.Status.ToString(), v_problema.Detail, v_problema.Instance }, contentType: "application/problem+json", statusCode: v_estado).ExecuteAsync(p_contexto);
     }
 });
 

@@ -51,7 +51,7 @@ public class ConfiguracionesTests : IClassFixture<Programa>
         var v_ficha = await (await v_cliente.GetAsync($"/configuraciones/{v_cod}")).LeeAsync();
         Assert.Equal("Ficha", v_ficha.GetProperty("Nombre").GetString());
         Assert.Equal("DEPENDENCIAS", Assert.Single(v_ficha.GetProperty("Reglas_cod").EnumerateArray()).GetString());
-        Assert.Equal(404, (await (await v_cliente.GetAsync("/configuraciones/no-existe")).LeeAsync(404)).GetProperty("status").GetInt32());
+        Assert.Equal("404", (await (await v_cliente.GetAsync("/configuraciones/no-existe")).LeeAsync(404)).GetProperty("Status").GetString());
     }
 
     [Fact]

@@ -371,7 +371,7 @@ public class TareasTests : IClassFixture<Programa>
     public async Task UnCodigoDesconocidoEs404(string p_ruta)
     {
         JsonElement v_problema = await (await _cliente.GetAsync(p_ruta)).LeeAsync(404);
-        Assert.Equal(p_ruta, v_problema.GetProperty("instance").GetString());
+        Assert.Equal(p_ruta, v_problema.GetProperty("Instance").GetString());
         await (await _cliente.DeleteAsync("/grupos/nada")).LeeAsync(404);
     }
 

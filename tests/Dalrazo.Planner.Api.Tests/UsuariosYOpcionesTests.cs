@@ -21,7 +21,7 @@ public class UsuariosYOpcionesTests : IClassFixture<Programa>
     {
         Assert.Equal(HttpStatusCode.Unauthorized, (await _programa.Cliente(null).GetAsync("/usuarios/yo")).StatusCode);
         var v_problema = await (await _programa.Cliente("nadie").GetAsync("/usuarios/yo")).LeeAsync(404);
-        Assert.Equal(404, v_problema.GetProperty("status").GetInt32());
+        Assert.Equal("404", v_problema.GetProperty("Status").GetString());
     }
 
     [Fact]
